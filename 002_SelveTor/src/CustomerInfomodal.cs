@@ -214,7 +214,7 @@ namespace SelveTor
             try
             {
                 string SortedMobile = txtMobile.Text;
-                string[] SelectedNumbers = SelectedCustomerPhone.Split("-");
+                string[] SelectedNumbers = SelectedCustomerPhone.Split(new[] { "-" }, StringSplitOptions.None);
                 foreach (string vali in SelectedNumbers)
                 {
                     if (!string.IsNullOrEmpty(vali) && vali.Contains(SortedMobile)) txtMobile.Text = PublicFuncs.Fixed_Mobiles(vali);

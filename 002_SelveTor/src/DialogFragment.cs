@@ -58,9 +58,9 @@ namespace SelveTor
 
 
             List<ControlsForFont> _ctrListTmp = new List<ControlsForFont>();
-            _ctrListTmp.Add(new ControlsForFont { Control = btnCancel, FontName = FontName.IranSansBold, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = txtModalHeader, FontName = FontName.IranSansBold, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = txtCustomerClub, FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = btnCancel, FontName = FontName.IranSansBold, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtModalHeader, FontName = FontName.IranSansBold, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtCustomerClub, FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
             PublicFuncs.SetFontsAndStyle(_ctrListTmp);
 
 

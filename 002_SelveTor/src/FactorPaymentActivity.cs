@@ -703,7 +703,7 @@ namespace SelveTor
                 {
                     try
                     {
-                        DataItems.FactorProductItems productItem = new DataItems.FactorProductItems();
+                        Classes.DataItems.FactorProductItems productItem = new Classes.DataItems.FactorProductItems();
                         productItem.Id = SafeParser.ParseLongSafe(item.Id, 0);
                         productItem.GroupId = SafeParser.ParseLongSafe(item.GroupId, 0);
                         productItem.GroupName = item.GroupName;

@@ -61,7 +61,7 @@ namespace SelveTor
         private void SpPrinterStatus_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             List<ControlsForFont> _ctrListTmp = new List<ControlsForFont>();
-            _ctrListTmp.Add(new ControlsForFont { Control = (TextView)e.Parent.GetChildAt(0), FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = (TextView)e.Parent.GetChildAt(0), FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
             PublicFuncs.SetFontsAndStyle(_ctrListTmp);
         }
 
@@ -102,15 +102,15 @@ namespace SelveTor
             Select_PrinterSettings();
 
             List<ControlsForFont> _ctrListTmp = new List<ControlsForFont>();
-            _ctrListTmp.Add(new ControlsForFont { Control = txtModalHeader, FontName = FontName.IranSansBold, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = txtStatus, FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = txtPrinterType, FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = txtPrintType, FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtModalHeader, FontName = FontName.IranSansBold, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtStatus, FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtPrinterType, FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtPrintType, FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
             // txtStatus is listed twice; applying the same font again has no further effect.
-            _ctrListTmp.Add(new ControlsForFont { Control = txtStatus, FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = txtPrinterAddress, FontName = FontName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = btnCancel, FontName = FontName.IranSansBold, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            _ctrListTmp.Add(new ControlsForFont { Control = btnOk, FontName = FontName.IranSansBold, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtStatus, FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = txtPrinterAddress, FontName = FontName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = btnCancel, FontName = FontName.IranSansBold, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            _ctrListTmp.Add(new ControlsForFont { Control = btnOk, FontName = FontName.IranSansBold, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
             PublicFuncs.SetFontsAndStyle(_ctrListTmp);
 
 

@@ -231,10 +231,10 @@ namespace SelveTor
                     this,
                     type: AppDialogType.Warning,
                     title: "هشدار",
-                    message: "برای اسکن بارکد، دسترسی دوربین را در تنظیمات فعال کنید.",
+                    caption: "برای اسکن بارکد، دسترسی دوربین را در تنظیمات فعال کنید.",
                     buttons: AppDialogButtons.Ok("تنظیمات"),
                     cancelable: true,
-                    callBack: result =>
+                    onResult: result =>
                     {
                         if (result == AppDialogResult.Positive)
                         {
@@ -1024,7 +1024,7 @@ namespace SelveTor
                 this,
                 type: AppDialogType.Warning,
                 title: "یافت نشد",
-                message: "بارکد «" + barcode + "» در لیست کالاها وجود ندارد.",
+                caption: "بارکد «" + barcode + "» در لیست کالاها وجود ندارد.",
                 buttons: AppDialogButtons.Ok("باشه")
             );
         }

@@ -94,7 +94,7 @@ namespace SelveTor
                     "برای اسکن بارکد، دسترسی دوربین را در تنظیمات فعال کنید.",
                     AppDialogButtons.Ok("تنظیمات"),
                     cancelable: true,
-                    callback: result =>
+                    onResult: result =>
                     {
                         if (result == AppDialogResult.Positive)
                         {
@@ -194,7 +194,7 @@ namespace SelveTor
                         addProductLabelToPrint.Error, // استفاده از Error برای پیام سفارشی
                         AppDialogButtons.YesNo("بله","خیر"),
                         cancelable: false,
-                        callback: result =>
+                        onResult: result =>
                         {
                             if (result == AppDialogResult.Positive)
                             {
@@ -329,7 +329,7 @@ namespace SelveTor
                     string temp = string.IsNullOrEmpty(barcode) ? txtSerch.Text : barcode;
                     if (!string.IsNullOrEmpty(temp))
                     {
-                        temp = temp.Replace("\n", "").Replace(Environment.NewLine, "");
+                        temp = temp.Replace("\n", "").Replace(System.Environment.NewLine, "");
                         Barcode = temp;
                     }
                 }
@@ -380,7 +380,7 @@ namespace SelveTor
                     this,
                     list,
                     // dobBarClick
-                    onDoubleClick: (position, item) =>
+                    onRowClick: (position, item) =>
                     {
                         if (!PublicFuncs.Check_UserAccessLevel((int)SelveTor.Classes.BusinessClasses.Enums.AccessLevels.EditProducts, true)) return;
                         int firstVisible = ListViews.FirstVisiblePosition;

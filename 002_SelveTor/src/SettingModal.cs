@@ -43,10 +43,10 @@ namespace SelveTor
             #region Set Custom Font & Style
             
             List<ControlsForFont> forFonts = new List<ControlsForFont>();
-            forFonts.Add(new ControlsForFont() { Control = txtTitle, FontName = FontsName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Bold });
-            forFonts.Add(new ControlsForFont() { Control = btnOk, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = btnCancel, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = txtWebServiceAddress, FontName = FontsName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = txtTitle, FontName = FontsName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Bold });
+            forFonts.Add(new ControlsForFont() { Control = btnOk, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = btnCancel, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = txtWebServiceAddress, FontName = FontsName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
             PublicFuncs.SetFontsAndStyle(forFonts);
 
             #endregion

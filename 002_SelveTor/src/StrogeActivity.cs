@@ -67,14 +67,14 @@ namespace SelveTor
             #region Set Custom Font & Style
 
             List<ControlsForFont> forFonts = new List<ControlsForFont>();
-            forFonts.Add(new ControlsForFont() { Control = TV1, FontName = FontsName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = txtProductName, FontName = FontsName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = btnSearch, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Bold });
-            forFonts.Add(new ControlsForFont() { Control = btnScanBarcode, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Bold });
-            forFonts.Add(new ControlsForFont() { Control = InformationTv, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = InformationTv, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = helpTv, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
-            forFonts.Add(new ControlsForFont() { Control = text1, FontName = FontsName.BYekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = TV1, FontName = FontsName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = txtProductName, FontName = FontsName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = btnSearch, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Bold });
+            forFonts.Add(new ControlsForFont() { Control = btnScanBarcode, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Bold });
+            forFonts.Add(new ControlsForFont() { Control = InformationTv, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = InformationTv, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = helpTv, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = text1, FontName = FontsName.BYekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
 
             PublicFuncs.SetFontsAndStyle(forFonts);
 
@@ -112,7 +112,7 @@ namespace SelveTor
                 {
                     if (result == AppDialogResult.Positive)
                     {
-                        PublicFuncs.OpenSettingPermission();
+                        PublicFuncs.OpenSettingPermission(null, null);
                     }
                 });
                 return;
@@ -161,7 +161,7 @@ namespace SelveTor
             forFonts = new List<ControlsForFont>();
             // Re-applies the font to the spinner's selected-item view, which is recreated on each
             // selection and would otherwise lose the custom font.
-            forFonts.Add(new ControlsForFont() { Control = (TextView)((ViewGroup)e.Parent).GetChildAt(0), FontName = FontsName.Yekan, FontStyle = Android.Graphics.TypefaceStyle.Normal });
+            forFonts.Add(new ControlsForFont() { Control = (TextView)((ViewGroup)e.Parent).GetChildAt(0), FontName = FontsName.Yekan, FontStyle = (int)Android.Graphics.TypefaceStyle.Normal });
             PublicFuncs.SetFontsAndStyle(forFonts);
 
             FillGrid();

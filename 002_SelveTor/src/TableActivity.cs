@@ -18,7 +18,7 @@ using Android.Support.V4.Widget;
 using Android.Util;
 using Android.Icu.Util;
 using SelveTor.Wallet.Melat;
-using NovinPosP3;
+using TableItems = SelveTor.Classes.DataItems.TableItems;
 using static SelveTor.Classes.FactorsOperations;
 using SelveTor.Database;
 using SelveTor.Classes.JsonResponses;

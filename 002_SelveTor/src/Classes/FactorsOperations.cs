@@ -9,6 +9,7 @@ using SelveTor.AsanPardakht;
 using SelveTor.Classes;
 using SelveTor.Classes.Adapters;
 using SelveTor.Classes.DataItems;
+using TableItems = SelveTor.Classes.DataItems.TableItems;
 using SelveTor.Database;
 using SelveTor.DetailsInvoiceItems;
 using SelveTor.FactorInfo;
@@ -664,7 +665,7 @@ namespace SelveTor.Classes
                             image.Compress(Bitmap.CompressFormat.Png, 20, memoryStream);
                             byte[] byteArray = memoryStream.ToArray();
                             tosanPrintIntent.PutExtra("imageToPrint", byteArray);
-                            tosanPrintIntent.SetFlags(ActivityFlags.None);
+                            tosanPrintIntent.SetFlags((ActivityFlags)0);
                             tosanPrintIntent.PutExtra("action", "Print");
                             // Request code 666 lets the activity tell this print result apart in
                             // OnActivityResult.
@@ -999,7 +1000,7 @@ namespace SelveTor.Classes
         {
             Intent intent = new Intent();
             intent.SetClassName("ir.sep.android.smartpos", "ir.sep.android.Service.Proxy");
-            SamanKish sep = new SamanKish();
+            SamanKish.SamanKish sep = new SamanKish.SamanKish();
             context.BindService(intent, sep, Bind.AutoCreate);
         }
 
@@ -1039,7 +1040,7 @@ namespace SelveTor.Classes
                 var leaveTableMessage = MyService.WebServiceInstance.Leave_Factor(Params.UserId, facId);
                 var isSuccsess = string.IsNullOrWhiteSpace(leaveTableMessage);
                 var text = isSuccsess ? "ترک میز با موفقیت انجام شد." : leaveTableMessage;
-                PublicFuncs.Builder(activity, null, text, (isSuccsess ? PublicFuncs.BuilderDialogType.Success : PublicFuncs.BuilderDialogType.Error), Buttons, true, "ترک میز");
+                PublicFuncs.Builder(activity, null, text, (isSuccsess ? PublicFuncs.BuilderDialogType.Succsess : PublicFuncs.BuilderDialogType.Error), Buttons, true, "ترک میز");
 
                 if (!isSuccsess)
                 {

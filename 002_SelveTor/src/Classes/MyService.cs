@@ -2,7 +2,7 @@ using Android.App;
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using static SelveTor.PublicFuncs;
+using static SelveTor.Classes.PublicFuncs;
 
 namespace SelveTor.Classes
 {

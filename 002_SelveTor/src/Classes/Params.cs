@@ -10,7 +10,7 @@ namespace SelveTor.Classes
     /// </summary>
     public static class Params
     {
-        public static List<ProductCustom> lstProductCustom;
+        public static List<DataItems.ProductCustom> lstProductCustom;
         public static WebService.ColumnsInfo[] UserColumns { get; set; }
         #region TemporaryInformation
         public static string UserId = null;
@@ -57,7 +57,7 @@ namespace SelveTor.Classes
         public static string SystemCode = "";
         #endregion
 
-        public static string WebServiceURL = "192.168.1.100";
+        public static string WebServiceURL = "127.0.0.1";
         public static string SoftwareVersion = "";
 
         #region ProductParams
@@ -185,6 +185,22 @@ namespace SelveTor.Classes
         public static Android.OS.Messenger Pasargad_ResponseMessenger;
         public static bool Pasargad_Bound;
         #endregion
+
+        /// <summary>
+        /// مقادیر StartActivityAs؛ ReturenActivity با 0 به میزها و با 1 به صفحه اصلی برمی گردد
+        /// </summary>
+        public enum StartAs { TableActivity = 0 }
+        public enum StartActivityModes { FactorsListToTable = 1 }
+        /// <summary>
+        /// همان شماره های UsedAndroidPos_Type (DevicePosList)
+        /// </summary>
+        public enum AndroidPosAppType { Pasargad = 6, SamanKish = 7, AsanPardakhtPos = 8 }
+        /// <summary>
+        /// شماره خانه در UserAccessLevel
+        /// </summary>
+        public enum AccessLevel { Change_FactorTable = 2, Remove_Assign_FactorToTabl = 25 }
+        public static class FontNames { public const int Samim = 0, Neda = 1; }
+        public static class FontStyles { public const int Normal = 0, Bold = 1; }
 
         /// <summary>
         /// Returns the invoice state to the field initializers above so the next order starts

@@ -40,6 +40,40 @@ namespace SelveTor.Classes
             Warning
         }
         /// <summary>
+        /// شماره خانه در UserAccessLevel؛ نوع سفارش ها همان خانه های AccessLevel هستند
+        /// </summary>
+        public enum UserAccessLevels
+        {
+            ImmediateOrder = 16,
+            OrderInRestaurant = 17,
+            OrderInTable = 24,
+            OrderInCustomerPlace = 18,
+            Settlement_with_table_selection = 25
+        }
+        /// <summary>
+        /// خانه های دسترسی (همان AccessLevel) و نوع تغییر ارسالی به Allow_OpenFactor_ForUser
+        /// (صفر = ویرایش فاکتور)
+        /// </summary>
+        public enum Changes_Types
+        {
+            OrderWithoutTable = 13,
+            ManageSaleTable = 15,
+            TakeAwayFactor = 16,
+            InHallFactor = 17,
+            DeliveryFactor = 18,
+            CloseInvoice = 3,
+            MerginTables = 2
+        }
+        public enum TableStatus
+        {
+            Empty = 0,
+            ThereIsFactor = 1,
+            IsBusy = 2
+        }
+        public static class FontNames { public const int YekanBakh = 0, YekanBakhFaNum = 0, Font_Yekan = 0, BYekan = 1; }
+        public static class FontStyles { public const int Normal = 0, Bold = 1; }
+        public static class FontStyle { public const int Normal = 0; }
+        /// <summary>
         /// Other members use Params.lstFactorItems without checking it for null, so this must run
         /// before them.
         /// </summary>
@@ -542,7 +576,7 @@ namespace SelveTor.Classes
         /// Part is a zero-based index into a string of '0' and '1' characters. A null or too-short
         /// string throws, the throw is swallowed, and access is denied.
         /// </summary>
-        public static bool Check_UserAccessLevel(int Part, bool ShowMessage)
+        public static bool Check_UserAccessLevel(int Part, bool ShowMessage = false)
         {
             try
             {
@@ -745,7 +779,7 @@ namespace SelveTor.Classes
         /// <summary>
         /// Each settings table is dropped and created again before it is filled. A failure part way
         /// through therefore leaves that table empty, and any table after it missing. The order is
-        /// AmountSettings, AndroidSettings, KnowWays.
+        /// AmountSettings, AndroidSettings, KnowWays, Persons.
         /// </summary>
         public static void MoveSetting(string type, ref string ErrorMessage)
         {
@@ -850,6 +884,11 @@ namespace SelveTor.Classes
                     }
                 }
 
+                if (!Create_Persons_Table(ref Message))
+                {
+                    ErrorMessage = Message;
+                    return;
+                }
 
                 // The comparison ignores case. Any type other than "splash" shows the success
                 // toast.
@@ -898,6 +937,24 @@ namespace SelveTor.Classes
             }
             else
                 return false;
+        }
+        /// <summary>
+        /// Persons holds only the walk-in customer (Id 1000, "فروش نقدی") that every new order
+        /// starts with; FactorActivity reads it through Get_Customer_Info.
+        /// </summary>
+        private static bool Create_Persons_Table(ref string Message)
+        {
+            Message = "";
+            var SqlCommand = "DROP TABLE IF EXISTS Persons";
+            if (!DBExecuteCommand.DbInstance.Run_Script_Without_Resualt(SqlCommand, ref Message))
+                return false;
+
+            SqlCommand = "CREATE TABLE Persons (Id INTEGER PRIMARY KEY, Number TEXT, FName TEXT, LName TEXT, Mobile TEXT, Address TEXT, DiscountPrecent REAL, DiscountAmount INTEGER)";
+            if (!DBExecuteCommand.DbInstance.Run_Script_Without_Resualt(SqlCommand, ref Message))
+                return false;
+
+            SqlCommand = "Insert Into Persons Values(1000, '1', 'فروش', 'نقدی', '', '', 0, 0)";
+            return DBExecuteCommand.DbInstance.Run_Script_Without_Resualt(SqlCommand, ref Message);
         }
         private static bool Create_AmountSetting_Table()
         {

@@ -12,6 +12,7 @@ using Android.Widget;
 using SelveTor.Classes;
 using SelveTor.Classes.Adapters;
 using SelveTor.Classes.DataItems;
+using TableItems = SelveTor.Classes.DataItems.TableItems;
 using SelveTor.Database;
 using SelveTor.WebService;
 using Com.Altadex.Sdk.Rahpos.Rahyab.Api;
@@ -637,7 +638,7 @@ namespace SelveTor.FactorList
                     // جستجو در متن نوع فاکتور بدون حساسیت به حروف
                     return list.Where(x =>
                                (PublicFuncs.Convert_Text_ToArabic(x.FactorTypeText) ?? "").IndexOf(keyword, StringComparison.CurrentCultureIgnoreCase) >= 0 ||
-                               (PublicFuncs.Convert_Text_ToArabic(x.FactorTypeText) ?? "").Contains(keyword, StringComparison.CurrentCultureIgnoreCase) ||
+                               (PublicFuncs.Convert_Text_ToArabic(x.FactorTypeText) ?? "").IndexOf(keyword, StringComparison.CurrentCultureIgnoreCase) >= 0 ||
                                (PublicFuncs.Convert_Text_ToArabic(x.FactorTypeText) ?? "").Contains(keyword))
                                .ToList();
 

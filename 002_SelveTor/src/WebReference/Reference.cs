@@ -5,25 +5,10 @@ namespace SelveTor.WebReference {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-    public delegate void Get_MenuOnline_FactorsCompletedEventHandler(object sender, Get_MenuOnline_FactorsCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-    public delegate void SendFactorToServerCompletedEventHandler(object sender, SendFactorToServerCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
     public delegate void Check_OnlineShopApi_ForPackNumberCompletedEventHandler(object sender, Check_OnlineShopApi_ForPackNumberCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-    public delegate void GetRemoteFileCompletedEventHandler(object sender, GetRemoteFileCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-    public delegate void Get_System_Serial_ByNetCompletedEventHandler(object sender, Get_System_Serial_ByNetCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
     public delegate void Active_System_ByNetCompletedEventHandler(object sender, Active_System_ByNetCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
-    public delegate void InActive_System_ByNetCompletedEventHandler(object sender, InActive_System_ByNetCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
     public delegate void Check_System_State_Final2CompletedEventHandler(object sender, Check_System_State_Final2CompletedEventArgs e);

@@ -10,7 +10,7 @@ using SelveTor.ProductCustom;
 using SelveTor.Classes.DataItems;
 using Android.Graphics;
 using Android.Support.V7.App;
-using PepoleCountModal;
+using static SelveTor.PepoleCountModal;
 
 namespace SelveTor.Classes.Adapters
 {
@@ -242,7 +242,7 @@ namespace SelveTor.Classes.Adapters
             if (item != null)
             {
                 var FragmentTransaction = Activity.FragmentManager.BeginTransaction();
-                var PepoleCountDialog = new PepoleCountModal.PepoleCountModal(Activity, PepoleCountModal.PepoleCountModal.ModalType.ItemQuantity, null, item, this); // نمایش فقط تعداد آیتم
+                var PepoleCountDialog = new PepoleCountModal(Activity, PepoleCountModal.ModalType.ItemQuantity, null, item, this); // نمایش فقط تعداد آیتم
                 PepoleCountDialog.Show(FragmentTransaction, "dialog fragment");
             }
         }

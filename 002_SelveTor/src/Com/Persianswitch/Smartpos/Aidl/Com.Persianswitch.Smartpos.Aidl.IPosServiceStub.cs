@@ -84,7 +84,7 @@ namespace Com.Persianswitch.Smartpos.Aidl {
 		/// method writes them, calls the implementation, then writes WriteNoException before any
 		/// result. Unknown codes fall through to the Binder base.
 		/// </summary>
-		protected override bool OnTransact (int code, Parcel data, Parcel reply, [GeneratedEnum] int flags)
+		protected override bool OnTransact (int code, Parcel data, Parcel reply, [GeneratedEnum] TransactionFlags flags)
 		{
 			switch (code) {
 			// Answers the framework's descriptor query without an interface token check.

@@ -48,7 +48,7 @@ namespace SelveTor.AsanPardakht.com.persianswitch.smartpos.aidl
 				return iin != null && iin is IPOSMerchantInfoCallBack ? iin as IPOSMerchantInfoCallBack : null;
 			}
 
-			protected override bool OnTransact (int code, Android.OS.Parcel data, Android.OS.Parcel reply, int flags)
+			protected override bool OnTransact (int code, Android.OS.Parcel data, Android.OS.Parcel reply, TransactionFlags flags)
 			{
 				switch (code)
 				{
