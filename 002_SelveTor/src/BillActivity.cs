@@ -390,7 +390,6 @@ namespace SelveTor
         {
             try
             {
-                Fill_Amounts();
                 WebService.CouponNumbers[] Coupons = lstCouponNumbers.Select(x => new WebService.CouponNumbers { CouponNumber = x.Key, FinalAmount = x.Value }).ToArray();
                 string Result = MyService.WebServiceInstance.Save_Factor(Get_FactorHeader(), Get_FactorItems(), DP_DataPayments, Coupons);
 
@@ -599,6 +598,8 @@ namespace SelveTor
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
+            // After the save only the printer's reply can arrive here.
+            if (SavedFactorId != "0") return;
 
             string Message = "پرداخت با خطا مواجه شد.\r\nنتیجه پرداخت از کارتخوان دریافت نشد.";
             string TerminalId = null;

@@ -11,7 +11,7 @@ using AndroidHost;
 
 namespace SelveTor.Host
 {
-	static class Program
+	public static class Program
 	{
 		const string Help = "commands: show | tap <idName|text> | type <idName> <text> | pick <idName> <row> | button <positive|negative|neutral|text> | back | wait <ms> | quit";
 		static int toastsShown;
@@ -71,7 +71,8 @@ namespace SelveTor.Host
 			}
 		}
 
-		static bool Run (string command, string rest)
+		// one typed command, as a user gives it (tests drive the app through it too)
+		public static bool Run (string command, string rest)
 		{
 			var words = rest.Split (new [] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 			switch (command) {
@@ -134,16 +135,23 @@ namespace SelveTor.Host
 			}
 		}
 
-		static object TopDialog ()
+		public static object TopDialog ()
 		{
-			lock (AndroidHost.Host.ShownDialogs)
-				return AndroidHost.Host.ShownDialogs.LastOrDefault ();
+			return Dialogs ().LastOrDefault ();
 		}
 
-		static Dialog DialogOf (object shown) => shown as Dialog ?? ((DialogFragment) shown).Dialog;
+		// the dialogs shown over the current activity: those of activities below it are hidden behind it
+		public static List<object> Dialogs ()
+		{
+			var a = AndroidHost.Host.CurrentActivity;
+			lock (AndroidHost.Host.ShownDialogs)
+				return AndroidHost.Host.ShownDialogs.Where (d => ((d as Dialog)?.Context ?? ((DialogFragment) d).Activity) == a).ToList ();
+		}
+
+		public static Dialog DialogOf (object shown) => shown as Dialog ?? ((DialogFragment) shown).Dialog;
 
 		// the topmost dialog's views first, then the current activity's
-		static View Find (string idOrText)
+		public static View Find (string idOrText)
 		{
 			var d = TopDialog ();
 			var root = d != null ? DialogOf (d).Window.DecorView : AndroidHost.Host.CurrentActivity?.Window.DecorView;
@@ -154,33 +162,31 @@ namespace SelveTor.Host
 		{
 			if (root == null)
 				return null;
-			return ViewTree.Find (root, idOrText) ?? ByText (root, idOrText);
+			return ViewTree.Find (root, idOrText) ?? ByText (root, idOrText, true) ?? ByText (root, idOrText, false);
 		}
 
-		static View ByText (View v, string text)
+		// buttons first, so "1" is the key of the PIN pad and not the box that shows it
+		static View ByText (View v, string text, bool buttons)
 		{
-			if (v.Visibility != ViewStates.Visible)
+			if (v.Visibility != ViewStates.Visible || !v.Enabled)
 				return null;
-			if (v is TextView t && t.Text == text)
+			if (v is TextView t && t.Text == text && (!buttons || v is Button))
 				return v;
 			if (v is ViewGroup g)
 				for (int i = 0; i < g.ChildCount; i++)
-					if (ByText (g.GetChildAt (i), text) is View found)
+					if (ByText (g.GetChildAt (i), text, buttons) is View found)
 						return found;
 			return null;
 		}
 
-		static void Show ()
+		public static void Show ()
 		{
 			AndroidHost.Host.Ui (() => {
 				var a = AndroidHost.Host.CurrentActivity;
 				Console.WriteLine ("=== activity: " + (a == null ? "(none)" : a.GetType ().Name));
 				if (a != null)
 					Console.Write (ViewTree.Describe (a.Window.DecorView));
-				List<object> dialogs;
-				lock (AndroidHost.Host.ShownDialogs)
-					dialogs = AndroidHost.Host.ShownDialogs.ToList ();
-				foreach (var d in dialogs) {
+				foreach (var d in Dialogs ()) {
 					Console.WriteLine ("=== dialog: " + d.GetType ().Name);
 					Console.Write (ViewTree.Describe (DialogOf (d).Window.DecorView));
 				}
