@@ -38,7 +38,16 @@ namespace Devices
             Host.RegisterService("ir.sep.android.smartpos/ir.sep.android.Service.Proxy", intent => new SamanKishProxy());
             Host.RegisterService("ir.sadadpsp.apos.services.PRINT", intent =>
             {
-                Paper.Image("sadad", intent.GetByteArrayExtra("ir.sadadpsp.apos.services.print.DATA"));
+                bool printed = Paper.Image("sadad", intent.GetByteArrayExtra("ir.sadadpsp.apos.services.print.DATA"));
+                // a caller that hands a ResultReceiver gets the print state back: 2 = printed
+                var receiver = (ResultReceiver)intent.GetParcelableExtra("ir.sadadpsp.apos.services.print.RECEIVER");
+                if (receiver != null)
+                {
+                    var state = new Bundle();
+                    state.PutString("status", printed ? "ok" : "failed");
+                    state.PutBoolean("Print_state", printed);
+                    receiver.Send(printed ? 2 : 3, state);
+                }
                 return null;
             });
             Host.RegisterActivity("ir.sadadpsp.apos.services.PRINT", (caller, request, reply) =>

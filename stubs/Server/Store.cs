@@ -22,7 +22,7 @@ namespace SelveTor.Server
         public string Name, Name2 = "", Unit = "", Barcode = "", Comment = "", Image = "", Created = "", Expire = "", StorageId = "1";
         public int Discount, UnitType;
         public float DiscountPrecent, TaxPrecent, PackagingCostPrecent;
-        public decimal SalesLimit, Stock;
+        public decimal SalesLimit = -1, Stock;
         public long FinalPrice { get { return Discount == 1 ? Price - (long)Math.Round(Price * (decimal)DiscountPrecent / 100, MidpointRounding.AwayFromZero) : Price; } }
     }
 

@@ -36,14 +36,15 @@ namespace SelveTor.Tests
 			Directory.CreateDirectory (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal));
 			var dir = Path.GetDirectoryName (new Uri (typeof (App).Assembly.CodeBase).LocalPath);
 			var root = dir;
-			while (!File.Exists (Path.Combine (root, "SelveTor.sln")))
+			while (root != "/" && !File.Exists (Path.Combine (root, "SelveTor.sln")))
 				root = Path.GetDirectoryName (root);
 			var config = dir.Contains ("/Release/") ? "Release" : "Debug";
 			var listener = new TcpListener (IPAddress.Loopback, 0);
 			listener.Start ();
 			Port = ((IPEndPoint) listener.LocalEndpoint).Port;
 			listener.Stop ();
-			server = Process.Start (new ProcessStartInfo ("mono", $"\"{root}/stubs/Server/bin/{config}/net48/SelveTor.Server.exe\" {Port}") {
+			var exe = System.Environment.GetEnvironmentVariable ("SELVETOR_SERVER") ?? $"{root}/stubs/Server/bin/{config}/net48/SelveTor.Server.exe"; // TEMP override
+			server = Process.Start (new ProcessStartInfo ("mono", $"\"{exe}\" {Port}") {
 				UseShellExecute = false, RedirectStandardOutput = true,
 			});
 			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill (); } catch { } };
