@@ -83,9 +83,12 @@ namespace SelveTor
                 txtTitle.Text = Params.FactorId == "0" ? "صورتحساب سفارش" : "صورتحساب فاکتور " + Params.FactorNumber;
                 txtCustomerName.Text = string.IsNullOrEmpty(Params.CustomerName) ? "فروش نقدی" : Params.CustomerName;
 
-                // An edited invoice keeps the way stored on the server.
-                KnowWay_Id[0] = string.IsNullOrEmpty(Params.KnowWayId) ? "0" : Params.KnowWayId;
-                KnowWay_Id[1] = Params.KnowWayText ?? "";
+                // An edited invoice keeps the way stored on the server; a new order starts without one.
+                if (Params.FactorId != "0")
+                {
+                    KnowWay_Id[0] = string.IsNullOrEmpty(Params.KnowWayId) ? "0" : Params.KnowWayId;
+                    KnowWay_Id[1] = Params.KnowWayText ?? "";
+                }
                 if (!string.IsNullOrEmpty(KnowWay_Id[1]))
                     btnAddKnowWay.Text = " طریقه آشنایی : " + KnowWay_Id[1];
 
@@ -120,6 +123,9 @@ namespace SelveTor
                 lstControlsForFont.Add(new ControlsForFont { Control = btnCancel, FontName = 1, FontStyle = 0 });
                 PublicFuncs.SetFontsAndStyle(lstControlsForFont);
 
+                // The customer picked on the order screens brings the customer's own discount.
+                AmountParams.CustomerDiscountPrecent = SafeParser.ParseFloatSafe(Params.CustomerDiscountPrecent);
+                AmountParams.CustomerDiscountAmount = SafeParser.ParseLongSafe(Params.CustomerDiscountAmount);
                 Fill_Amounts();
             }
             catch (Exception ex)
@@ -132,7 +138,7 @@ namespace SelveTor
             {
                 if (Params.UsedAndroidPos_Type == 1)
                     sdkManager = SDKManager.GetInstance(this);
-                FactorsOperations.RegistryPos(this, sdkManager, this);
+                FactorsOperations.RegistryPos(this, ref sdkManager, this);
             }
             catch (Exception ex)
             {

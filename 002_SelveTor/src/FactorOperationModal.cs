@@ -113,7 +113,7 @@ namespace SelveTor
 
           	// This registers the POS SDK with this fragment when the view is built, before any
           	// button can start a print or payment.
-          	FactorsOperations.RegistryPos(Android.App.Application.Context, sdkManager, null, this);
+          	FactorsOperations.RegistryPos(Android.App.Application.Context, ref sdkManager, null, this);
 
             // The new-order button shows the table number rather than a fixed label.
             Btn_AddNewFactor.Text = TableNumber;

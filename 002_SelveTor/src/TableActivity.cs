@@ -124,7 +124,7 @@ namespace SelveTor
 			}
 
 			// Registering the POS runs even when OnCreate failed.
-			FactorsOperations.RegistryPos(Application.Context, sdkManager, this, null);
+			FactorsOperations.RegistryPos(Application.Context, ref sdkManager, this, null);
 		}
 
 		private void BtnRefreshtable_Click(object sender, EventArgs e)

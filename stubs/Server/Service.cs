@@ -165,7 +165,7 @@ namespace SelveTor.Server
             return Store.Factors.Where(Store.OnTable).Select(f => new TableFactors
             {
                 FactorId = f.Id.ToString(), FactorNumber = f.Number.ToString(), CustomerName = f.CustomerName, TableId = f.TableId,
-                FactorStatus = f.Paid < f.Final ? "1" : "2", Date = f.Date, Hour_Minute = f.Date.ToString("HH:mm"),
+                FactorStatus = f.Paid < f.Final ? "1" : "2", Date = f.Date, Hour_Minute = (DateTime.Now - f.Date).ToString(@"hh\:mm"),
                 TimeMinute = ((int)(DateTime.Now - f.Date).TotalMinutes).ToString()
             }).ToArray();
         }
@@ -327,7 +327,7 @@ namespace SelveTor.Server
             return true;
         }
 
-        // FactorNumber 0 = any; FactorType "-1" = all; Status "-1" all, "0" settled, "1" unsettled.
+        // FactorNumber 0 = any; FactorType "-1" = all; Status "-1" all, "0" settled, "1" unsettled. TableId "0" = no table.
         [WebMethod]
         public AndroidFactorList[] FactorList_Items(long FactorNumber, string FactorType, string Status)
         {
@@ -342,7 +342,7 @@ namespace SelveTor.Server
                     return new AndroidFactorList
                     {
                         Id = f.Id.ToString(), FactorNumber = f.Number.ToString(), CustomerFullName = f.CustomerName, FactorType = f.Type.ToString(),
-                        FactorTypeText = Store.TypeText(f), RemainAccount = f.Remain.ToString(), TableId = f.TableId, TableNumber = t == null ? 0 : t.Number,
+                        FactorTypeText = Store.TypeText(f), RemainAccount = f.Remain.ToString(), TableId = f.TableId == "" ? "0" : f.TableId, TableNumber = t == null ? 0 : t.Number,
                         TableStatus = Store.OnTable(f) ? 1 : 0, FinalAmount = f.Final.ToString(), TotalAmount = f.Total, TaxAmount = f.Tax,
                         DiscountAmount = f.ItemDiscount + f.Discount, UserId = (long)Store.D(f.UserId), UserName = u == null ? "" : u.Name,
                         PersianDateTime = Store.PersianDate(f.Date) + " " + f.Date.ToString("HH:mm")
@@ -565,14 +565,14 @@ namespace SelveTor.Server
             return Store.Storages.Select(s => new Storage_Items { Id = s.Id, Name = s.Name }).ToArray();
         }
 
-        // The products kept in a storage, with their stock as the system count, for a stock count.
+        // The products kept in a storage, with their stock as the system count, for a stock count; t_barcode lists the barcodes each followed by "-".
         [WebMethod]
         public ProductForStoreHandling[] Pr_Select_Product_ForStoreHandling(string StorageId)
         {
             return Store.Products.Where(p => p.StorageId == StorageId)
                 .Select(p => new ProductForStoreHandling
                 {
-                    t_productID = p.Id.ToString(), t_product = p.Name, t_barcode = p.Barcode, t_ExTax_s = p.FinalPrice.ToString(),
+                    t_productID = p.Id.ToString(), t_product = p.Name, t_barcode = p.Barcode + "-", t_ExTax_s = p.FinalPrice.ToString(),
                     StoreCount = "0", SystemCount = Store.Num(p.Stock), DifferenceCount = "0", ItemComment = "",
                     OnePrice = p.FinalPrice.ToString(), LastPurchasePrice = p.LastPurchasePrice.ToString()
                 }).ToArray();

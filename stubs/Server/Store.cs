@@ -331,6 +331,7 @@ namespace SelveTor.Server
                     FactorId = f.Id, Amount = amount, Date = DateTime.Now, Method = p.Method, CashDrawer = p.CashDrawer,
                     UserId = p.UserId, Comment = p.Comment, PosDeviceModel = p.PosDeviceModel, TerminalId = p.TerminalIdDevice
                 });
+                Console.WriteLine("payment: factor " + f.Number + " " + p.Method + " " + amount + " " + p.PosDeviceModel + " " + p.TerminalIdDevice);
                 if (p.Method == "Coupon")
                     foreach (int id in Ids(p.CashDrawer))
                     {

@@ -23,6 +23,7 @@ namespace SelveTor.Tests
 	{
 		static Process server;
 		public static int Port { get; private set; }
+		public static readonly System.Collections.Generic.List<string> ServerLog = new System.Collections.Generic.List<string> (); // what the server printed (e.g. "payment: factor ...")
 		public static string Address => "127.0.0.1:" + Port;
 		public static string Data => Host.Setting ("data");
 		public static string ConfigFile => Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal), "Config.txt");
@@ -36,21 +37,22 @@ namespace SelveTor.Tests
 			Directory.CreateDirectory (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal));
 			var dir = Path.GetDirectoryName (new Uri (typeof (App).Assembly.CodeBase).LocalPath);
 			var root = dir;
-			while (root != "/" && !File.Exists (Path.Combine (root, "SelveTor.sln")))
+			while (!File.Exists (Path.Combine (root, "SelveTor.sln")))
 				root = Path.GetDirectoryName (root);
 			var config = dir.Contains ("/Release/") ? "Release" : "Debug";
 			var listener = new TcpListener (IPAddress.Loopback, 0);
 			listener.Start ();
 			Port = ((IPEndPoint) listener.LocalEndpoint).Port;
 			listener.Stop ();
-			var exe = System.Environment.GetEnvironmentVariable ("SELVETOR_SERVER") ?? $"{root}/stubs/Server/bin/{config}/net48/SelveTor.Server.exe"; // TEMP override
-			server = Process.Start (new ProcessStartInfo ("mono", $"\"{exe}\" {Port}") {
+			var exe = $"{root}/stubs/Server/bin/{config}/net48/SelveTor.Server.exe";
+			// the test host is killed at the end of a run, so a watcher stops the server once this process is gone
+			int me = Process.GetCurrentProcess ().Id;
+			server = Process.Start (new ProcessStartInfo ("bash", $"-c 'mono \"{exe}\" {Port} & s=$!; while kill -0 {me} 2>/dev/null; do sleep 1; done; kill $s'") {
 				UseShellExecute = false, RedirectStandardOutput = true,
 			});
-			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill (); } catch { } };
 			string line;
 			while ((line = server.StandardOutput.ReadLine ()) != null && !line.StartsWith ("listening")) { }
-			new System.Threading.Thread (() => server.StandardOutput.ReadToEnd ()) { IsBackground = true }.Start ();
+			new System.Threading.Thread (() => { string l; while ((l = server.StandardOutput.ReadLine ()) != null) lock (ServerLog) ServerLog.Add (l); }) { IsBackground = true }.Start ();
 			Devices.Terminals.Register ();
 			File.WriteAllText (ConfigFile, Address);
 		}

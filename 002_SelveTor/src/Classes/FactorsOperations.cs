@@ -905,7 +905,7 @@ namespace SelveTor.Classes
         /// listed need no setup. Any failure is logged to the server, and a dialog offers to exit
         /// the app. Without an error the dialog is not shown.
         /// </summary>
-        public static void RegistryPos(Context context, SDKManager sdkManager = null, Android.App.Activity activity = null, DialogFragment dialogFragment = null)
+        public static void RegistryPos(Context context, ref SDKManager sdkManager, Android.App.Activity activity = null, DialogFragment dialogFragment = null)
         {
             string ErrorMessage = "";
             try

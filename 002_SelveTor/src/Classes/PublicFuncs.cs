@@ -1835,7 +1835,7 @@ namespace SelveTor.Classes
                 if (SafeParser.ParseFloatSafe(count, 0f) <= 0)
                 {
                     float increment = currentProduct == null ? 0 : -SafeParser.ParseFloatSafe(currentProduct.Count.ToString(), 0f);
-                    Add_Product_ToFactor(productId, increment);
+                    Add_Product_ToFactor(productId, increment, null, activity);
 
                     return true;
 
@@ -1846,7 +1846,7 @@ namespace SelveTor.Classes
                     float baseNumber = currentProduct == null ? 0 : currentProduct.Count;
                     float number = SafeParser.ParseFloatSafe(count, 0f) - baseNumber;
 
-                    Add_Product_ToFactor(productId, number);
+                    Add_Product_ToFactor(productId, number, null, activity);
 
                     return true;
                 }

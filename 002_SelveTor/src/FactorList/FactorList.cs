@@ -111,7 +111,7 @@ namespace SelveTor.FactorList
                 chkDesc.CheckedChange += (s, e) => ResortAndBind();
 
                 txtFactorNumber.Hint = drpSearchType.SelectedItem?.ToString() ?? "جستجو";
-                FactorsOperations.RegistryPos(Application.Context, sdkManager, this, null);
+                FactorsOperations.RegistryPos(Application.Context, ref sdkManager, this, null);
 
                 // The column flags must be set before FillList, because ResortAndBind copies them
                 // into the adapter.

@@ -165,7 +165,8 @@ namespace Android.Support.V7.App
 			readonly Context context;
 			readonly Params p = new Params ();
 
-			public Builder (Context context) { this.context = context; }
+			// as on a device, a null context fails in the constructor (the theme is read from it)
+			public Builder (Context context) { this.context = context ?? throw new Java.Lang.NullPointerException ("Attempt to invoke virtual method 'android.content.res.Resources$Theme android.content.Context.getTheme()' on a null object reference"); }
 			public Builder (Context context, int themeResId) : this (context) { }
 
 			public Context Context => context;

@@ -117,6 +117,12 @@ namespace Java.Lang
 		public IllegalStateException (string message) : base (message) { }
 	}
 
+	[Register ("java/lang/NullPointerException", DoNotGenerateAcw = true)]
+	public class NullPointerException : RuntimeException
+	{
+		public NullPointerException (string message) : base (message) { }
+	}
+
 	[Register ("java/lang/IllegalArgumentException", DoNotGenerateAcw = true)]
 	public class IllegalArgumentException : RuntimeException
 	{
