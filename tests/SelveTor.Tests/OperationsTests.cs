@@ -93,7 +93,7 @@ namespace SelveTor.Tests
 			Operations ();
 			App.Tap ("Stroge_MoveData_btnProductsManagement");
 			App.Wait<ProductsManagement> ();
-			App.Type ("txtSerch", "دوغ");
+			App.Type ("txtSerch", "کیک");
 			App.Tap ("btnSearch");
 			Assert.Equal (1, App.View<ListView> ("ListViews").Count);
 			App.Tap ("RowRoot");
@@ -103,7 +103,7 @@ namespace SelveTor.Tests
 			App.Type ("txtDiscount", "10");
 			App.Tap ("btnSave");
 			Assert.True (Host.WaitFor (() => SelveTor.Host.Program.TopDialog () == null), "editor still open");
-			App.Type ("txtSerch", "6260000000302\n");
+			App.Type ("txtSerch", "6260000000401\n");
 			App.WaitDialog<ProductsEditor> ();
 			Assert.Equal ("40,000", App.Text ("txtSellPrice"));
 			Assert.Equal ("10", App.Text ("txtDiscount"));
