@@ -13,7 +13,7 @@ namespace SelveTor.Host
 {
 	public static class Program
 	{
-		const string Help = "commands: show | tap <idName|text> | type <idName> <text> | pick <idName> <row> | button <positive|negative|neutral|text> | back | wait <ms> | quit";
+		const string Help = "commands: show | tap <idName|text> | type <idName> <text> | pick <idName> <row> | button <positive|negative|neutral|text> | menu <itemId> | back | wait <ms> | quit";
 		static int toastsShown;
 
 		static int Main (string [] args)
@@ -80,6 +80,9 @@ namespace SelveTor.Host
 				return true;
 			case "wait":
 				System.Threading.Thread.Sleep (int.Parse (rest));
+				return true;
+			case "menu":
+				AndroidHost.Host.SelectMenuItem (rest);
 				return true;
 			case "back":
 				AndroidHost.Host.Ui (() => {

@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidHost;
 using SelveTor.Classes;
+using SelveTor.Database;
 using SelveTor.Home;
 using Xunit;
 using ZXing;
@@ -46,6 +47,8 @@ namespace SelveTor.Tests
 				Assert.Equal (Expected (status), Tables ().Select (t => t.Split ('(') [0].Trim ()));
 			}
 			App.Run ("pick", "tableStates 0");
+			App.Run ("menu", "menuOrderCount");
+			Assert.True (Host.Ui (() => App.View<Android.Support.V4.Widget.DrawerLayout> ("my_drawer_layout").IsDrawerOpen (App.View<ListView> ("lvHalls"))));
 			App.Run ("pick", "lvHalls 1");
 			Assert.Equal ("تراس", App.Text ("txtHallName"));
 			Assert.Equal ("تراس 1", Tables () [0]);
@@ -276,6 +279,35 @@ namespace SelveTor.Tests
 		}
 
 		// ---- helpers ----
+
+		[Fact] // J12: paid by card at order time (Sadad): saved with the card payment, printed, and the bill closes on the printer's answer
+		public void CardAtOrderTimeSavesPaysAndPrints ()
+		{
+			App.Login ();
+			App.Tap ("btnSetting");
+			App.Wait<MoveDataActivity> ();
+			App.Tap ("Stroge_MoveData_btnFanAva");
+			App.WaitDialog<FanAvaSettingModal> ();
+			App.Run ("pick", "spDeviceStatus 5");
+			App.Tap ("btnOk");
+			string id = null, err = "";
+			try {
+				Review ();
+				App.Tap ("BtnShowBill");
+				App.Wait<BillActivity> ();
+				App.Tap ("btnPos");
+				App.Wait<TableActivity> ();
+				Assert.True (App.WaitToast ("چاپ با موفقیت انجام شد"));
+				var f = MyService.WebServiceInstance.Get_Table_Factors ().Single (t => t.TableId == "7");
+				id = f.FactorId;
+				Assert.True (Host.WaitFor (() => { lock (App.ServerLog) return App.ServerLog.Contains ($"payment: factor {f.FactorNumber} Eftpos 320000 Sadad 21000123"); }));
+			} finally {
+				DBExecuteCommand.DbInstance.Run_Script_Without_Resualt ("DELETE FROM FanAvaSetting", ref err);
+				Params.UsedAndroidPos_Type = 0;
+				if (id != null)
+					MyService.WebServiceInstance.Leave_Factor ("1", id);
+			}
+		}
 
 		static void Board (int hall)
 		{

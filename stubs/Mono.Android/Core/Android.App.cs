@@ -140,8 +140,10 @@ namespace Android.App
 			OnStart ();
 			OnPostCreate (null);
 			PerformResume ();
-			OnCreateOptionsMenu (new SimpleMenu ());
+			OnCreateOptionsMenu (OptionsMenu = new SimpleMenu ());
 		}
+
+		internal IMenu OptionsMenu;
 
 		internal void PerformResume ()
 		{

@@ -197,6 +197,16 @@ namespace AndroidHost
 		internal static void Push (Activity a) { lock (backStack) backStack.Add (a); }
 		internal static void Remove (Activity a) { lock (backStack) backStack.Remove (a); }
 
+		// the user picks an item of the current activity's options menu (by the item's id name)
+		public static bool SelectMenuItem (string idName)
+		{
+			return Ui (() => {
+				var a = CurrentActivity;
+				var item = a?.OptionsMenu?.FindItem (AppResources.IdOf ("id", idName)) ?? throw new InvalidOperationException ("no menu item " + idName);
+				return a.OnOptionsItemSelected (item);
+			});
+		}
+
 		public static List<object> ShownDialogs { get; } = new List<object> ();
 		public static List<string> Toasts { get; } = new List<string> ();
 
