@@ -13,7 +13,7 @@ namespace SelveTor.Host
 {
 	public static class Program
 	{
-		const string Help = "commands: show | tap <idName|text> | type <idName> <text> | pick <idName> <row> | button <positive|negative|neutral|text> | menu <itemId> | back | wait <ms> | quit";
+		const string Help = "commands: show | tap <idName|text> | tap <list> <row> <idName> | type <idName> <text>[\\n] | type <list> <row> <idName> <text>[\\n] | pick <idName> <row> | button <positive|negative|neutral|text> | menu <itemId> | back | start | wait <ms> | quit";
 		static int toastsShown;
 
 		static int Main (string [] args)
@@ -84,6 +84,9 @@ namespace SelveTor.Host
 			case "menu":
 				AndroidHost.Host.SelectMenuItem (rest);
 				return true;
+			case "start":
+				AndroidHost.Host.Start ();
+				return true;
 			case "back":
 				AndroidHost.Host.Ui (() => {
 					if (TopDialog () is object d)
@@ -95,15 +98,23 @@ namespace SelveTor.Host
 			case "tap":
 				if (rest == "")
 					return false;
-				AndroidHost.Host.Ui (() => Find (rest).PerformClick ());
+				AndroidHost.Host.Ui (() => {
+					var v = InRow (rest.Split (' '), out _) ?? Find (rest);
+					if (!v.Enabled || !v.IsShown)
+						throw new InvalidOperationException (rest + " is " + (v.Enabled ? "not shown" : "disabled") + ": a touch does nothing");
+					v.PerformClick ();
+				});
 				return true;
 			case "type":
 				if (words.Length < 1)
 					return false;
 				AndroidHost.Host.Ui (() => {
-					var v = (TextView) Find (words [0]);
+					var v = (TextView) (InRow (rest.Split (new [] { ' ' }, 4), out var text) ?? Find (words [0]));
+					if (text == null)
+						text = words.Length > 1 ? words [1] : "";
 					v.RequestFocus ();
-					v.Text = words.Length > 1 ? words [1] : "";
+					// a trailing \n is the Enter key, as a keyboard or a barcode scanner ends what it types
+					v.Text = text.EndsWith ("\\n") ? text.Substring (0, text.Length - 2) + "\n" : text;
 				});
 				return true;
 			case "pick":
@@ -111,7 +122,10 @@ namespace SelveTor.Host
 					return false;
 				AndroidHost.Host.Ui (() => {
 					int row = int.Parse (words [1]);
-					switch (Find (words [0])) {
+					var list = Find (words [0]);
+					if (list is AdapterView l && (row < 0 || row >= l.Count))
+						throw new InvalidOperationException (words [0] + " has no row " + row + " (rows: " + l.Count + ")");
+					switch (list) {
 					case AbsSpinner s:
 						s.SetSelection (row);
 						break;
@@ -156,9 +170,25 @@ namespace SelveTor.Host
 		// the topmost dialog's views first, then the current activity's
 		public static View Find (string idOrText)
 		{
+			return FindIn (Root (), idOrText) ?? throw new InvalidOperationException ("no view " + idOrText);
+		}
+
+		static View Root ()
+		{
 			var d = TopDialog ();
-			var root = d != null ? DialogOf (d).Window.DecorView : AndroidHost.Host.CurrentActivity?.Window.DecorView;
-			return FindIn (root, idOrText) ?? throw new InvalidOperationException ("no view " + idOrText);
+			return d != null ? DialogOf (d).Window.DecorView : AndroidHost.Host.CurrentActivity?.Window.DecorView;
+		}
+
+		// "<list> <row> <idName> [text]": a view inside a row of a list or grid; null when the words name no list
+		static View InRow (string [] words, out string text)
+		{
+			text = null;
+			if (words.Length < 3 || !int.TryParse (words [1], out int row) || !(ViewTree.Find (Root (), words [0]) is AdapterView list))
+				return null;
+			if (row < 0 || row >= list.ChildCount)
+				throw new InvalidOperationException (words [0] + " has no row " + row + " (rows: " + list.ChildCount + ")");
+			text = words.Length > 3 ? words [3] : "";
+			return ViewTree.Find (list.GetChildAt (row), words [2]) ?? throw new InvalidOperationException ("no view " + words [2] + " in row " + row + " of " + words [0]);
 		}
 
 		static View FindIn (View root, string idOrText)

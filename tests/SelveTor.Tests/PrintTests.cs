@@ -182,11 +182,11 @@ namespace SelveTor.Tests
 		}
 
 		// the share box of an account row: typed when a value is given; its text
-		static string Share (int row, string value) => Host.Ui (() => {
-			var box = (EditText) App.View<ListView> ("lvList").GetChildAt (row).FindViewById (Resource.Id.txtPrecent_NovinAccount);
+		static string Share (int row, string value)
+		{
 			if (value != null)
-				box.Text = value;
-			return box.Text;
-		});
+				App.Run ("type", $"lvList {row} txtPrecent_NovinAccount {value}");
+			return Host.Ui (() => ((EditText) App.View<ListView> ("lvList").GetChildAt (row).FindViewById (Resource.Id.txtPrecent_NovinAccount)).Text);
+		}
 	}
 }
