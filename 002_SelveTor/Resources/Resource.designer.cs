@@ -705,9 +705,6 @@ namespace SelveTor
 			// aapt resource value: 0x7F0700C6
 			public const int printimgLogo = 2131165382;
 			
-			// aapt resource value: 0x7F0700C7
-			public const int productName = 2131165383;
-			
 			// aapt resource value: 0x7F0700C8
 			public const int progressBar1 = 2131165384;
 			
@@ -719,9 +716,6 @@ namespace SelveTor
 			
 			// aapt resource value: 0x7F0700CB
 			public const int select_HallTable = 2131165387;
-			
-			// aapt resource value: 0x7F0700CC
-			public const int sellPrice = 2131165388;
 			
 			// aapt resource value: 0x7F0700CD
 			public const int SepFilterLine = 2131165389;
@@ -845,9 +839,6 @@ namespace SelveTor
 			
 			// aapt resource value: 0x7F0700F5
 			public const int TextView4 = 2131165429;
-			
-			// aapt resource value: 0x7F0700F6
-			public const int textView6 = 2131165430;
 			
 			// aapt resource value: 0x7F0700F7
 			public const int textViewTotalPrice = 2131165431;

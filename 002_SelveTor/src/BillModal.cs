@@ -448,6 +448,14 @@ namespace SelveTor
                     // بررسی مقدار واردشده
                     long SecondCtrlValue = SafeParser.ParseLongSafe(txtAmount.Text, 0);
 
+                    //بررسی کوپن اضافه نشده باشد
+                    if (BillInstance.lstCouponNumbers.ContainsKey(CouponNumber))
+                    {
+                        TVDiscountInfo.Visibility = ViewStates.Visible;
+                        TVDiscountInfo.Text = "کد تخفیف وارد شده قبلا دراین فاکتور استفاده شده است.";
+                        return;
+                    }
+
                     if (ModalType == 0)
                     {
                         AmountParams.ServicePrecent += FirstCtrlValue;
@@ -473,13 +481,6 @@ namespace SelveTor
 
                         AmountParams.SellDiscountAmount += SecondCtrlValue;
 
-                    }
-                    //بررسی کوپن اضافه نشده باشد
-                    if (BillInstance.lstCouponNumbers.ContainsKey(CouponNumber))
-                    {
-                        TVDiscountInfo.Visibility = ViewStates.Visible;
-                        TVDiscountInfo.Text = "کد تخفیف وارد شده قبلا دراین فاکتور استفاده شده است.";
-                        return;
                     }
 
                     // An empty CouponNumber means no code was checked, so nothing is recorded.

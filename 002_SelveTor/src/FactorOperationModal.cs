@@ -147,7 +147,9 @@ namespace SelveTor
 
         private void BtnAddNewFactor_Click(object sender, EventArgs e)
         {
-            // This opens the product screen for a new order without dismissing this pop-up.
+            // This opens the product screen for a new order without dismissing this pop-up. The
+            // lines «نمایش اقلام» loaded are dropped, so the new order starts empty.
+            Classes.Params.lstFactorItems.Clear();
             Intent intent = new Intent(Context, typeof(ProductActivity));
             StartActivity(intent);
         }

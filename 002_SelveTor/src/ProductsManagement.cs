@@ -425,9 +425,9 @@ namespace SelveTor
                                 string DisAmount, float DiscountPrecent, string SellPrice, string SellPrice2)
         {
             if (SelectedView == null) return;
-            TextView productName = SelectedView.FindViewById<TextView>(Resource.Id.productName);
-            TextView sellPrice = SelectedView.FindViewById<TextView>(Resource.Id.sellPrice);
-            TextView removeCount = SelectedView.FindViewById<TextView>(Resource.Id.textView6);
+            TextView productName = SelectedView.FindViewById<TextView>(Resource.Id.txtProductName);
+            TextView sellPrice = SelectedView.FindViewById<TextView>(Resource.Id.txtProductPrice);
+            TextView removeCount = SelectedView.FindViewById<TextView>(Resource.Id.txtProductStock);
             int selectedItem = list.FindIndex(p => p.ProductId == ProductId);
             if (selectedItem >= 0 && selectedItem < list.Count)
             {

@@ -230,7 +230,7 @@ namespace SelveTor
 					if (Item.Status == 0 && !Check_UserAccessLevel((int)AccessLevel.FourSeparatedHall_TablesAndTakeawayAndDelivery, false))
 					{
 
-						var CheckTable = new CheckTableAfterSelect();
+						var CheckTable = new CheckTableInvoiceAfterSelect();
 						CheckTable = MyService.WebServiceInstance.Check_Table_AfterSelect_InAndroid(Item.Id.ToString());
 						if (CheckTable != null)
 						{
@@ -303,7 +303,7 @@ namespace SelveTor
 							Dictionary<string, EventHandler<DialogClickEventArgs>> lst = new Dictionary<string, EventHandler<DialogClickEventArgs>>();
 							lst.Add("بله", new EventHandler<DialogClickEventArgs>(Yes_ReservationDialogClick));
 							lst.Add("خیر", new EventHandler<DialogClickEventArgs>(No_ReservationDialogClick));
-							// Answering yes opens the order screen anyway, and no does nothing.
+							// Answering yes opens the order screen anyway, and no frees the board for another tap.
 							Builder(this, null, ErrorInfo, BuilderDialogType.question, lst, true);
 						}
 						else
@@ -334,6 +334,7 @@ namespace SelveTor
 
 		private void No_ReservationDialogClick(object sender, EventArgs e)
 		{
+			Params.TableClicked = false;
 		}
 
 		private void Fill_Halls()

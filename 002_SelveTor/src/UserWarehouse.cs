@@ -6,6 +6,7 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using Mono.Data.Sqlite;
 using SelveTor.Classes;
 using SelveTor.Database;
 using SelveTor.WebService;
@@ -104,14 +105,14 @@ namespace SelveTor
 
         void BtnCancel_Click(object sender, EventArgs e)
         {
-            // MoveDataActivity blocks a second open until a screen clears this flag.
-            Params.TableClicked = false;
             Dismiss();
         }
 
-        static string Sql(string Value)
+        public override void OnDismiss(IDialogInterface dialog)
         {
-            return "'" + Value?.Replace("'", "''") + "'";
+            base.OnDismiss(dialog);
+            // MoveDataActivity blocks a second open until a screen clears this flag.
+            Params.TableClicked = false;
         }
 
         /// <summary>
@@ -127,16 +128,17 @@ namespace SelveTor
             bool Result = DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("CREATE TABLE StoreHandling (Id INTEGER PRIMARY KEY, SaveDate TEXT, SaveUser TEXT, StorageId TEXT, Comment TEXT)", ref Message)
                 && DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("CREATE TABLE StoreHandling_Products (t_productID INTEGER, t_product TEXT, t_barcode TEXT, t_ExTax_s TEXT, StoreCount REAL, SystemCount REAL," +
                                                                          " DifferenceCount TEXT, ItemComment TEXT, OnePrice TEXT, LastPurchasePrice TEXT)", ref Message)
-                && DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("Insert Into StoreHandling VALUES (1, " + Sql(DateTime.Now.ToString("yyyy/MM/dd HH:mm")) + ", " +
-                                                                         Sql(Params.UserId) + ", " + Sql(StorageId) + ", " + Sql(txtComment.Text) + ")", ref Message);
+                && DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("Insert Into StoreHandling VALUES (1, @SaveDate, @SaveUser, @StorageId, @Comment)", ref Message,
+                                                                         new SqliteParameter("@SaveDate", DateTime.Now.ToString("yyyy/MM/dd HH:mm")), new SqliteParameter("@SaveUser", Params.UserId),
+                                                                         new SqliteParameter("@StorageId", StorageId), new SqliteParameter("@Comment", txtComment.Text));
 
-            if (Result && Products.Length > 0)
+            foreach (var item in Products)
             {
-                string SqlCommand = "Insert Into StoreHandling_Products VALUES " + string.Join(",", Products.Select(item => "(" +
-                    Sql(item.t_productID) + ", " + Sql(item.t_product) + ", " + Sql(item.t_barcode) + ", " + Sql(item.t_ExTax_s) + ", -1, " +
-                    Sql(item.SystemCount) + ", " + Sql(item.DifferenceCount) + ", " + Sql(item.ItemComment) + ", " + Sql(item.OnePrice) + ", " +
-                    Sql(item.LastPurchasePrice) + ")"));
-                Result = DBExecuteCommand.DbInstance.Run_Script_Without_Resualt(SqlCommand, ref Message);
+                if (!Result) break;
+                Result = DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("Insert Into StoreHandling_Products VALUES (@Id, @Name, @Barcode, @ExTax, -1, @SystemCount, @Difference, @Comment, @OnePrice, @LastPurchasePrice)", ref Message,
+                    new SqliteParameter("@Id", item.t_productID), new SqliteParameter("@Name", item.t_product), new SqliteParameter("@Barcode", item.t_barcode),
+                    new SqliteParameter("@ExTax", item.t_ExTax_s), new SqliteParameter("@SystemCount", item.SystemCount), new SqliteParameter("@Difference", item.DifferenceCount),
+                    new SqliteParameter("@Comment", item.ItemComment), new SqliteParameter("@OnePrice", item.OnePrice), new SqliteParameter("@LastPurchasePrice", item.LastPurchasePrice));
             }
 
             if (!Result)

@@ -171,10 +171,10 @@ namespace SelveTor.Server
         }
 
         [WebMethod]
-        public CheckTableAfterSelect Check_Table_AfterSelect_InAndroid(string TableId)
+        public CheckTableInvoiceAfterSelect Check_Table_AfterSelect_InAndroid(string TableId)
         {
             var f = Store.Factors.FirstOrDefault(x => Store.OnTable(x) && x.TableId == (TableId ?? "").Trim());
-            return f == null ? null : new CheckTableAfterSelect { FactorId = f.Id.ToString(), FactorNumber = f.Number.ToString() };
+            return f == null ? null : new CheckTableInvoiceAfterSelect { FactorId = f.Id.ToString(), FactorNumber = f.Number.ToString() };
         }
 
         [WebMethod]
@@ -458,14 +458,13 @@ namespace SelveTor.Server
             return ByMobile(Mobile).Select(Similar).ToArray();
         }
 
-        // CustomerId "1000" (or "0") = a new customer. Returns the id; "-2" = the mobile belongs to another customer, "-1" = not found.
+        // CustomerId "1000" (or "0") = a new customer. Returns the id; "-1" = not found. Several customers may share a mobile.
         [WebMethod]
         public string InsUp_CustomerInfo(string CustomerId, string Name, string Mobile, string Address)
         {
             Customer c;
             if (CustomerId == "1000" || CustomerId == "0" || string.IsNullOrEmpty(CustomerId))
             {
-                if (ByMobile(Mobile).Any()) return "-2";
                 long id = Store.Customers.Max(x => x.Id) + 1;
                 c = new Customer { Id = id, Number = id.ToString() };
                 Store.Customers.Add(c);
@@ -474,7 +473,6 @@ namespace SelveTor.Server
             {
                 c = Store.Customer(CustomerId);
                 if (c == null) return "-1";
-                if (ByMobile(Mobile).Any(x => x != c)) return "-2";
             }
             string name = (Name ?? "").Trim();
             int sp = name.IndexOf(' ');

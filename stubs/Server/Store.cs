@@ -252,6 +252,7 @@ namespace SelveTor.Server
             }
 
             f.Header = h;
+            f.OpenedBy = "";
             f.Type = type;
             f.TableId = type == 2 ? h.TableNumber.Trim() : "";
             f.Left = false;

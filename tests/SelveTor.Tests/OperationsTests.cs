@@ -25,6 +25,10 @@ namespace SelveTor.Tests
 			Assert.Contains ("1002", rows);
 			Assert.DoesNotContain ("1001", rows);
 			Assert.DoesNotContain ("1003", rows);
+			App.Run ("tap", "lvSearchItems 0 chSelectFactor");
+			App.Tap ("btnSearch");
+			App.Tap ("btnAddFactorToTable");
+			Assert.True (App.WaitToast ("هیچ فاکتوری برای اختصاص به میز انتخاب نشده است."));
 			App.Run ("pick", "drpFactorType 0");
 			App.Run ("pick", "drpStatusInVoce 0");
 			App.Type ("txtSearch", "1003");
@@ -66,9 +70,13 @@ namespace SelveTor.Tests
 			Assert.Equal ("8", SystemCount (0, "6260000000302"));
 		}
 
-		[Fact] // J21: with nothing counted there is nothing to send; "clean" drops a count without sending it
+		[Fact] // J21: with nothing counted there is nothing to send; "clean" drops a count without sending it (after the storage choice was once closed by back)
 		public void CleanDropsTheCountWithoutSending ()
 		{
+			Operations ();
+			App.Tap ("Stroge_MoveData_btnOpenStroge");
+			App.WaitDialog<UserWarehouse> ();
+			App.Run ("back"); // closed by the back key, it opens again below
 			OpenCount (1);
 			App.Tap ("btnMenu");
 			App.WaitDialog<MenuHandeling> ();
@@ -103,6 +111,7 @@ namespace SelveTor.Tests
 			App.Type ("txtDiscount", "10");
 			App.Tap ("btnSave");
 			Assert.True (Host.WaitFor (() => SelveTor.Host.Program.TopDialog () == null), "editor still open");
+			Assert.Equal ("36,000", App.Text ("txtProductPrice"));
 			App.Type ("txtSerch", "6260000000401\n");
 			App.WaitDialog<ProductsEditor> ();
 			Assert.Equal ("40,000", App.Text ("txtSellPrice"));
@@ -150,8 +159,8 @@ namespace SelveTor.Tests
 		}
 
 		[Theory] // J23: a scanned barcode shows the product with its picture, without one, or the not-found message
-		[InlineData ("6260000000101", typeof (PriceCheckerPictureBase), "txtProductName", "پیتزا مخصوص")]
-		[InlineData ("6260000000102", typeof (PriceCheckerSimpleBase), "txtProductName", "پیتزا مارگاریتا")]
+		[InlineData ("6260000000101", typeof (PriceCheckerPictureBase), "txtProductName", "پيتزا مخصوص")]
+		[InlineData ("6260000000102", typeof (PriceCheckerSimpleBase), "txtProductName", "پيتزا مارگاريتا")]
 		[InlineData ("6260000009999", typeof (SplashPriceChecker), "txtHelp", "کالای با بارکد مورد نظر یافت نشد")]
 		public void PriceCheckerShowsTheScannedProduct (string barcode, Type screen, string id, string text)
 		{
@@ -160,7 +169,7 @@ namespace SelveTor.Tests
 			try {
 				App.Tap ("Stroge_MoveData_btnPriceChecker");
 				App.Wait<SplashPriceChecker> ();
-				App.Type ("txtBarcode", barcode + "\n");
+				App.Type ("txtBarcode", barcode + "\\n"); // \n typed: the scanner's Enter
 				Assert.True (Host.WaitFor (() => Host.CurrentActivity?.GetType () == screen));
 				Assert.Equal (text, App.Text (id));
 			} finally {

@@ -54,10 +54,14 @@ namespace SelveTor.Tests
 			Assert.Equal ("تراس 1", Tables () [0]);
 		}
 
-		[Fact] // J7: a reserved table asks first; yes opens the order anyway
+		[Fact] // J7: a reserved table asks first; no leaves the board free for another tap, yes opens the order anyway
 		public void ReservedTableAsksFirst ()
 		{
 			Board (0);
+			App.Run ("pick", "select_HallTable 5");
+			App.WaitDialog<Android.Support.V7.App.AlertDialog> ();
+			App.Run ("button", "خیر");
+			Assert.Null (SelveTor.Host.Program.TopDialog ());
 			App.Run ("pick", "select_HallTable 5");
 			App.WaitDialog<Android.Support.V7.App.AlertDialog> ();
 			Assert.Contains ("آقای کریمی", Screen ());
@@ -86,19 +90,26 @@ namespace SelveTor.Tests
 			App.Tap ("Modal_Pepole_btnOk");
 			Assert.Equal ("4", RowText ("dgvProducts", 1, "txtFoodCnt"));
 			Assert.Equal ("5", App.Text ("txtSelectCount"));
-			App.Type ("txtSearch2", "برگر");
+			App.Type ("txtSearch2", "پیتزا");
 			App.Tap ("btnSearch");
-			Assert.Equal (new [] { " همبرگر " }, Rows ("dgvProducts", "txtProductName"));
+			Assert.Equal (new [] { " پيتزا مخصوص ", " پيتزا مارگاريتا " }, Rows ("dgvProducts", "txtProductName"));
 			App.Tap ("btnFactor");
 			App.Wait<FactorActivity> ();
 			Assert.Equal ("155,000", App.Text ("txtTotalPrice"));
 		}
 
-		[Fact] // J8 (ACL45): raising a line above the stock on the server is refused
+		[Fact] // J8 (ACL45): a typed quantity above the stock on the server is refused, for a new line and for one on the order
 		public void QuantityAboveTheStockIsRefused ()
 		{
 			OpenTable (0, 3);
 			App.Tap ("نوشیدنی");
+			TapIn ("dgvProducts", 1, "imgHeart");
+			App.WaitDialog<PepoleCountModal> ();
+			App.Type ("Modal_Pepole_EdtBox", "999");
+			App.Tap ("Modal_Pepole_btnOk");
+			App.WaitDialog<Android.Support.V7.App.AlertDialog> ();
+			App.Run ("button", "باشه");
+			Assert.Equal ("0", App.Text ("txtSelectCount"));
 			TapIn ("dgvProducts", 1, "lytPlus");
 			TapIn ("dgvProducts", 1, "imgHeart");
 			App.WaitDialog<PepoleCountModal> ();
@@ -124,7 +135,7 @@ namespace SelveTor.Tests
 				Host.Settings ["camera"] = picture ? file : "";
 			try {
 				App.Tap ("btnScanBarcode");
-				Assert.True (App.WaitToast (picture ? "به فاکتور اضافه شد:  پیتزا مخصوص " : "بارکدی شناسایی نشد"));
+				Assert.True (App.WaitToast (picture ? "به فاکتور اضافه شد:  پيتزا مخصوص " : "بارکدی شناسایی نشد"));
 				Assert.Equal (picture ? "1" : "0", App.Text ("txtSelectCount"));
 			} finally {
 				lock (Host.Settings)
@@ -132,7 +143,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J9: extras picked on a menu row are priced per unit of the line in the order total
+		[Fact] // J9: extras picked on a menu row are priced per unit of the line in the order total and its row, and all go to the kitchen comment
 		public void ExtrasFeedTheTotal ()
 		{
 			OpenTable (0, 3);
@@ -141,13 +152,15 @@ namespace SelveTor.Tests
 			App.WaitDialog<ProductCustom.ProductCustomList> ();
 			TapIn ("lstCustomList", 0, "btnAddProductCustom");
 			TapIn ("lstCustomList", 0, "btnAddProductCustom");
+			TapIn ("lstCustomList", 1, "btnAddProductCustom");
 			Assert.Equal ("2 * 40,000", RowText ("lstCustomList", 0, "lblProductCustomePrice"));
 			App.Tap ("btnRegister");
 			TapIn ("dgvProducts", 0, "lytPlus");
 			App.Tap ("btnFactor");
 			App.Wait<FactorActivity> ();
-			Assert.Equal ("800,000", App.Text ("txtTotalPrice"));
-			Assert.Equal ("800,000", RowText ("lvList", 0, "textViewTotalPrice"));
+			Assert.Equal ("900,000", App.Text ("txtTotalPrice"));
+			Assert.Equal ("900,000", RowText ("lvList", 0, "textViewTotalPrice"));
+			Assert.Equal (" (+)قارچ اضافه* 2 (+)پنیر اضافه* 1", Host.Ui (() => FactorsOperations.FillProductNameAndProDuctCustomName ("101", Host.CurrentActivity)));
 		}
 
 		[Fact] // J10: the review screen edits lines (+, −, quantity, delete after asking) and the total follows
@@ -212,10 +225,10 @@ namespace SelveTor.Tests
 			Assert.Equal (Params.CustomerId, Assert.Single (found).CustomerId);
 		}
 
-		[Theory] // J11b: a known mobile fills the form (one match) or asks which customer (several)
-		[InlineData ("09121234567", "علی رضایی")]
-		[InlineData ("09127654321", null)]
-		public void KnownPhoneFillsTheForm (string mobile, string name)
+		[Theory] // J11b: a known mobile fills the form (one match) or asks which customer (several); the customer is saved
+		[InlineData ("09121234567", "علی رضایی", "1001")]
+		[InlineData ("09127654321", null, "1004")]
+		public void KnownPhoneFillsTheForm (string mobile, string name, string id)
 		{
 			Review ();
 			App.Tap ("button1");
@@ -228,6 +241,8 @@ namespace SelveTor.Tests
 				name = "زهرا محمدی";
 			}
 			Assert.Equal (name, App.Text ("txtCustomerName"));
+			App.Tap ("btnSaveForm");
+			Assert.Equal (id, Params.CustomerId);
 		}
 
 		[Fact] // J12: the bill adds service, a discount code (not an expired one, and once only) and how the customer came; save sends it with its extras and busies the table
@@ -252,10 +267,11 @@ namespace SelveTor.Tests
 			App.WaitDialog<BillModal> ();
 			App.Type ("editText1", "10");
 			App.Tap ("btnOk");
-			foreach (var code in new [] { "OLD5", "OFF10", "OFF10" }) {
+			foreach (var (code, amount) in new [] { ("OLD5", "0"), ("OFF10", "0"), ("OFF10", "50000") }) {
 				App.Tap ("btnDiscount");
 				App.WaitDialog<BillModal> ();
 				App.Type ("txtDiscountCode", code);
+				App.Type ("editText2", amount); // with the used code, the amount is not taken either
 				App.Tap ("btnCalc");
 				App.Tap ("btnOk");
 			}
@@ -338,11 +354,7 @@ namespace SelveTor.Tests
 		static View RowView (string list, int row, string id) =>
 			ViewTree.Find (((AdapterView) SelveTor.Host.Program.Find (list)).GetChildAt (row), id);
 
-		static void TapIn (string list, int row, string id)
-		{
-			Host.Ui (() => RowView (list, row, id).PerformClick ());
-			Host.WaitIdle ();
-		}
+		static void TapIn (string list, int row, string id) => App.Run ("tap", $"{list} {row} {id}");
 
 		static string RowText (string list, int row, string id) => Host.Ui (() => ((TextView) RowView (list, row, id)).Text);
 

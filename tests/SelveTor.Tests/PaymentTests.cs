@@ -86,7 +86,8 @@ namespace SelveTor.Tests
 			App.Tap ("btnDialogOK");
 		}
 
-		[Fact] // J13, J14: a busy table opens the operations of its factor; "items" lists the factor's lines
+		[Fact] // J13, J14: a busy table opens the operations of its factor; "items" lists the factor's lines (of the one chosen
+		       // when the table has two), and a new factor after that starts empty
 		public void BusyTableShowsItsFactorItems ()
 		{
 			App.Login ();
@@ -96,11 +97,27 @@ namespace SelveTor.Tests
 			App.Tap ("BtnShoFactorItems");
 			App.WaitDialog<DetailsInvoiceItems.DetailsInvoiceItems> ();
 			Assert.Equal (2, App.View<ListView> ("lst_ShoppingInvoice").Count);
-			Assert.Equal ("پیتزا مخصوص 1", Row ("lst_ShoppingInvoice", 0, Resource.Id.lblProductNmae_FactorListDetail, Resource.Id.text_productCount_FactorListDetail));
+			Assert.Equal ("پيتزا مخصوص 1", Row ("lst_ShoppingInvoice", 0, Resource.Id.lblProductNmae_FactorListDetail, Resource.Id.text_productCount_FactorListDetail));
 			Assert.Equal ("نوشابه 2", Row ("lst_ShoppingInvoice", 1, Resource.Id.lblProductNmae_FactorListDetail, Resource.Id.text_productCount_FactorListDetail));
+			App.Tap ("btn_ShoppingInvoice_Cancel");
+			var id = Order ("2", "401");
+			try {
+				Operation (2, "BtnShoFactorItems");
+				App.WaitDialog<InvoiceOperationList.InvoiceOperationsList> ();
+				App.Run ("pick", "FactorList 0");
+				App.WaitDialog<DetailsInvoiceItems.DetailsInvoiceItems> ();
+				Assert.Equal (2, App.View<ListView> ("lst_ShoppingInvoice").Count);
+				App.Tap ("btn_ShoppingInvoice_Cancel");
+				App.Tap ("btnCancel");
+				App.Tap ("BtnAddNewFactor");
+				App.Wait<ProductActivity> ();
+				Assert.Equal ("0", App.Text ("txtSelectCount"));
+			} finally {
+				CleanUp (id);
+			}
 		}
 
-		[Fact] // J15: editing re-opens the factor on the order screen with its lines (back closes it again on the server)
+		[Fact] // J15: editing re-opens the factor on the order screen with its lines (back, or saving it, closes it again on the server)
 		public void EditOpensTheFactorWithItsLines ()
 		{
 			App.Login ();
@@ -110,6 +127,20 @@ namespace SelveTor.Tests
 			Assert.Equal ("1", App.Text ("txtFoodCnt"));
 			App.Run ("back");
 			App.Wait<TableActivity> ();
+			var id = Order ("1");
+			try {
+				Operation (1, "BtnUpdate");
+				App.Wait<ProductActivity> ();
+				App.Tap ("btnFactor");
+				App.Wait<FactorActivity> ();
+				App.Tap ("BtnShowBill");
+				App.Wait<BillActivity> ();
+				App.Tap ("btnSave");
+				App.Wait<TableActivity> ();
+				Assert.Equal ("", Ws.Allow_OpenFactor_ForUser (1, id, "2", 0));
+			} finally {
+				CleanUp (id);
+			}
 		}
 
 		[Fact] // J16: a lower amount asks first, a higher one is refused; the exact remainder in cash is saved and the table turns settled,

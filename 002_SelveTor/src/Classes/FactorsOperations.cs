@@ -1137,9 +1137,8 @@ namespace SelveTor.Classes
         }
 
         /// <summary>
-        /// Builds a suffix from the first custom of each matching line: " (-)name" for a negative
-        /// count, " (+)name* n" for a positive one. A zero count gives nothing, and a later
-        /// matching line overwrites an earlier one.
+        /// Builds a suffix from every custom of each matching line: " (-)name" for a negative
+        /// count, " (+)name* n" for a positive one. A zero count gives nothing.
         /// </summary>
         public static string FillProductNameAndProDuctCustomName(string ProdoctId, Android.App.Activity activity)
         {
@@ -1157,10 +1156,9 @@ namespace SelveTor.Classes
                     {
                         int ProCustomCount = eachProduct.ProductsCustom[i].ProductCustomCount;
                         if (ProCustomCount < 0)
-                            _proCustomName = " (-)" + eachProduct.ProductsCustom[i].ProductItemname;
+                            _proCustomName += " (-)" + eachProduct.ProductsCustom[i].ProductItemname;
                         else if (ProCustomCount > 0)
-                            _proCustomName = " (+)" + eachProduct.ProductsCustom[i].ProductItemname + string.Format("* {0}", ProCustomCount);
-                        break;
+                            _proCustomName += " (+)" + eachProduct.ProductsCustom[i].ProductItemname + string.Format("* {0}", ProCustomCount);
                     }
                 }
             }

@@ -190,9 +190,8 @@ namespace SelveTor.Classes
                 DataItems.FactorProductItems p = Params.lstFactorItems.Where(x => x.ProductId == ProductId).FirstOrDefault();
                 string ErrorMessage = "";
                 DataTable dt = DBExecuteCommand.DbInstance.Get_ProductInfo(ProductId.ToString(), ref ErrorMessage);
-                // The stock check is given the total the line would reach. For a product not yet
-                // on the invoice it is given "1", whatever Count is.
-                if (Count > 0 && Check_ProductCount_AfterSelectProduct(dt, p == null ? "1" : (p.Count + Count).ToString(), activity) == false)
+                // The stock check is given the total the line would reach.
+                if (Count > 0 && Check_ProductCount_AfterSelectProduct(dt, p == null ? Count.ToString() : (p.Count + Count).ToString(), activity) == false)
                     return false;
                 if (CheckProductLimitOnFactor(ProductId, dt, Count, activity) == false && Count > 0)
                 {

@@ -94,7 +94,7 @@ namespace SelveTor.Database
         /// Returns false with the error text in Message rather than throwing. On success Message is
         /// cleared.
         /// </summary>
-        public bool Run_Script_Without_Resualt(string Script, ref string Message)
+        public bool Run_Script_Without_Resualt(string Script, ref string Message, params SqliteParameter[] Parameters)
         {
             string connectionString = Get_ConnectionString();
             try
@@ -107,6 +107,7 @@ namespace SelveTor.Database
                     {
                         dbcmd.CommandText = Script;
                         dbcmd.CommandType = CommandType.Text;
+                        dbcmd.Parameters.AddRange(Parameters);
                         dbcmd.ExecuteNonQuery();
                     }
                 }

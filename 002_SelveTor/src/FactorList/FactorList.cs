@@ -244,6 +244,8 @@ namespace SelveTor.FactorList
             var sorted = SortAndroids(AndroidFactorLists, isDesc);
 
             var adapter = new FactorListItems_Adapter(this, sorted, false, beforeVis);
+            // The new rows show unticked, so the ticks of the old rows are forgotten.
+            Params.FactorId_SelectedToAddTable = new List<string>();
             lvList.Adapter = adapter;
             adapter.NotifyDataSetChanged();
 

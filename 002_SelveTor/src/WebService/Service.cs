@@ -163,10 +163,10 @@ namespace SelveTor.WebService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://microsoft.com/webservices/Check_Table_AfterSelect_InAndroid", RequestNamespace="http://microsoft.com/webservices/", ResponseNamespace="http://microsoft.com/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CheckTableAfterSelect Check_Table_AfterSelect_InAndroid(string TableId) {
+        public CheckTableInvoiceAfterSelect Check_Table_AfterSelect_InAndroid(string TableId) {
             object[] results = this.Invoke("Check_Table_AfterSelect_InAndroid", new object[] {
                         TableId});
-            return ((CheckTableAfterSelect)(results[0]));
+            return ((CheckTableInvoiceAfterSelect)(results[0]));
         }
         
         /// <remarks/>

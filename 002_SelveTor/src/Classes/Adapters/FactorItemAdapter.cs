@@ -87,12 +87,11 @@ namespace SelveTor.Classes.Adapters
                             for (int j = 0; j < Params.lstFactorItems[i].ProductsCustom.Count; j++)
                             {
 
-                                // The break ends this loop after the first extra, so only the
-                                // first extra in the list is priced; the outer j loop repeats the
-                                // same result.
+                                // The first pass sums every extra, and the break ends this loop;
+                                // the outer j loop repeats the same result.
                                 foreach (var pc in Params.lstFactorItems[i].ProductsCustom)
                                 {
-                                    PriceProductCustom = (SafeParser.ParseLongSafe(pc.Price.ToString(), 0) * pc.ProductCustomCount);
+                                    PriceProductCustom = Params.lstFactorItems[i].ProductsCustom.Sum(c => SafeParser.ParseLongSafe(c.Price.ToString(), 0) * c.ProductCustomCount);
                                     // Worked example: an extra priced 5000 with count 2 on an item
                                     // with count 3 gives 10000 * 3 = 30000.
                                     float resultPice = (float)PriceProductCustom * SafeParser.ParseFloatSafe(Params.lstFactorItems[i].Count.ToString(), 0.0f);
