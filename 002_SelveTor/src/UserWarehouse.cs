@@ -132,13 +132,20 @@ namespace SelveTor
                                                                          new SqliteParameter("@SaveDate", DateTime.Now.ToString("yyyy/MM/dd HH:mm")), new SqliteParameter("@SaveUser", Params.UserId),
                                                                          new SqliteParameter("@StorageId", StorageId), new SqliteParameter("@Comment", txtComment.Text));
 
-            foreach (var item in Products)
+            // One INSERT (one commit) per 100 products rather than one per product; 9 parameters a row keep
+            // each statement under SQLite's limit of 999.
+            for (int First = 0; Result && First < Products.Length; First += 100)
             {
-                if (!Result) break;
-                Result = DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("Insert Into StoreHandling_Products VALUES (@Id, @Name, @Barcode, @ExTax, -1, @SystemCount, @Difference, @Comment, @OnePrice, @LastPurchasePrice)", ref Message,
-                    new SqliteParameter("@Id", item.t_productID), new SqliteParameter("@Name", item.t_product), new SqliteParameter("@Barcode", item.t_barcode),
-                    new SqliteParameter("@ExTax", item.t_ExTax_s), new SqliteParameter("@SystemCount", item.SystemCount), new SqliteParameter("@Difference", item.DifferenceCount),
-                    new SqliteParameter("@Comment", item.ItemComment), new SqliteParameter("@OnePrice", item.OnePrice), new SqliteParameter("@LastPurchasePrice", item.LastPurchasePrice));
+                var Rows = new List<string>();
+                var Parameters = new List<SqliteParameter>();
+                foreach (var item in Products.Skip(First).Take(100))
+                {
+                    string[] Values = { item.t_productID, item.t_product, item.t_barcode, item.t_ExTax_s, item.SystemCount, item.DifferenceCount, item.ItemComment, item.OnePrice, item.LastPurchasePrice };
+                    string[] Names = Values.Select((Value, i) => "@p" + (Parameters.Count + i)).ToArray();
+                    Parameters.AddRange(Values.Select((Value, i) => new SqliteParameter(Names[i], Value)));
+                    Rows.Add("(" + string.Join(", ", Names.Take(4)) + ", -1, " + string.Join(", ", Names.Skip(4)) + ")");
+                }
+                Result = DBExecuteCommand.DbInstance.Run_Script_Without_Resualt("Insert Into StoreHandling_Products VALUES " + string.Join(",", Rows), ref Message, Parameters.ToArray());
             }
 
             if (!Result)
