@@ -148,8 +148,10 @@ namespace SelveTor
         private void BtnAddNewFactor_Click(object sender, EventArgs e)
         {
             // This opens the product screen for a new order without dismissing this pop-up. The
-            // lines «نمایش اقلام» loaded are dropped, so the new order starts empty.
+            // lines and the sell discount «نمایش اقلام» loaded are dropped, so the new order starts
+            // empty with its amounts as a table tap leaves them.
             Classes.Params.lstFactorItems.Clear();
+            AmountParams.Select_Settings(Context);
             Intent intent = new Intent(Context, typeof(ProductActivity));
             StartActivity(intent);
         }

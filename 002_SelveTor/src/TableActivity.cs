@@ -303,8 +303,8 @@ namespace SelveTor
 							Dictionary<string, EventHandler<DialogClickEventArgs>> lst = new Dictionary<string, EventHandler<DialogClickEventArgs>>();
 							lst.Add("بله", new EventHandler<DialogClickEventArgs>(Yes_ReservationDialogClick));
 							lst.Add("خیر", new EventHandler<DialogClickEventArgs>(No_ReservationDialogClick));
-							// Answering yes opens the order screen anyway, and no frees the board for another tap.
-							Builder(this, null, ErrorInfo, BuilderDialogType.question, lst, true);
+							// Answering yes opens the order screen anyway, and no or the back key frees the board for another tap.
+							Builder(this, null, ErrorInfo, BuilderDialogType.question, lst, true, "", No_ReservationDialogClick);
 						}
 						else
 						{

@@ -537,7 +537,7 @@ namespace SelveTor.Server
             var p = Store.Product(ProductId);
             decimal price = Store.D(SellPrice), percent = Store.D(DiscountPercent);
             if (p == null || string.IsNullOrWhiteSpace(Name) || price <= 0 || percent < 0 || percent > 100) return "0";
-            p.Name = Name.Trim();
+            p.Name = Name.Trim().Replace('ی', 'ي'); // stored as the app searches names, as the seed is
             p.Price = Store.L(price);
             p.Discount = WithDiscount == "1" ? 1 : 0;
             p.DiscountPrecent = (float)percent;

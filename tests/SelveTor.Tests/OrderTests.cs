@@ -54,13 +54,17 @@ namespace SelveTor.Tests
 			Assert.Equal ("تراس 1", Tables () [0]);
 		}
 
-		[Fact] // J7: a reserved table asks first; no leaves the board free for another tap, yes opens the order anyway
+		[Fact] // J7: a reserved table asks first; no or back leaves the board free for another tap, yes opens the order anyway
 		public void ReservedTableAsksFirst ()
 		{
 			Board (0);
 			App.Run ("pick", "select_HallTable 5");
 			App.WaitDialog<Android.Support.V7.App.AlertDialog> ();
 			App.Run ("button", "خیر");
+			Assert.Null (SelveTor.Host.Program.TopDialog ());
+			App.Run ("pick", "select_HallTable 5");
+			App.WaitDialog<Android.Support.V7.App.AlertDialog> ();
+			App.Run ("back");
 			Assert.Null (SelveTor.Host.Program.TopDialog ());
 			App.Run ("pick", "select_HallTable 5");
 			App.WaitDialog<Android.Support.V7.App.AlertDialog> ();

@@ -11,14 +11,15 @@ namespace SelveTor.Tests
 	using Host = AndroidHost.Host;
 
 	// J13-J17, J19 on the hall board. Data: factor 1 (#1001, unpaid, table 2); tables 1 and 5; orders of products 201/401
-	// are put on a table through the server proxy's Save_Factor (as another terminal would), a precondition only.
+	// are put on a table through the server proxy's Save_Factor (as another terminal would, with the product's name, which
+	// the receipt prints), a precondition only.
 	public class PaymentTests
 	{
 		static Service Ws => MyService.WebServiceInstance;
 
-		static string Order (string table, string product = "201", string paid = null) => Ws.Save_Factor (
+		static string Order (string table, string product = "201", string paid = null, string discount = "0") => Ws.Save_Factor (
 			new Factor_Items { Id = "0", FactorType = "2", TableNumber = table, CustomerId = "1000", UserId = "1", NumberPepole = "2" },
-			new [] { new FactorItem_Items { ProductId = product, Count = "1", OnePrice = product == "201" ? "210000" : "95000" } },
+			new [] { new FactorItem_Items { ProductId = product, ProductName = product == "201" ? "همبرگر" : "کيک شکلاتي", Count = "1", OnePrice = product == "201" ? "210000" : "95000", DiscountPrecent = discount } },
 			paid == null ? null : new [] { new FactorPayment_Items { Amount = paid, Method = "Cash", CashDrawer = "0", UserId = "1" } }, null);
 
 		// cleanup through the server: what is left is paid in cash and the customers leave; the terminal setting goes back to none
@@ -87,7 +88,7 @@ namespace SelveTor.Tests
 		}
 
 		[Fact] // J13, J14: a busy table opens the operations of its factor; "items" lists the factor's lines (of the one chosen
-		       // when the table has two), and a new factor after that starts empty
+		       // when the table has two), and a new factor after that starts empty, without the viewed factor's discount
 		public void BusyTableShowsItsFactorItems ()
 		{
 			App.Login ();
@@ -100,18 +101,25 @@ namespace SelveTor.Tests
 			Assert.Equal ("پيتزا مخصوص 1", Row ("lst_ShoppingInvoice", 0, Resource.Id.lblProductNmae_FactorListDetail, Resource.Id.text_productCount_FactorListDetail));
 			Assert.Equal ("نوشابه 2", Row ("lst_ShoppingInvoice", 1, Resource.Id.lblProductNmae_FactorListDetail, Resource.Id.text_productCount_FactorListDetail));
 			App.Tap ("btn_ShoppingInvoice_Cancel");
-			var id = Order ("2", "401");
+			var id = Order ("2", "401", discount: "10");
 			try {
 				Operation (2, "BtnShoFactorItems");
 				App.WaitDialog<InvoiceOperationList.InvoiceOperationsList> ();
-				App.Run ("pick", "FactorList 0");
+				App.Run ("pick", "FactorList 1");
 				App.WaitDialog<DetailsInvoiceItems.DetailsInvoiceItems> ();
-				Assert.Equal (2, App.View<ListView> ("lst_ShoppingInvoice").Count);
+				Assert.Equal (1, App.View<ListView> ("lst_ShoppingInvoice").Count);
 				App.Tap ("btn_ShoppingInvoice_Cancel");
 				App.Tap ("btnCancel");
 				App.Tap ("BtnAddNewFactor");
 				App.Wait<ProductActivity> ();
 				Assert.Equal ("0", App.Text ("txtSelectCount"));
+				App.Tap ("نوشیدنی");
+				App.Run ("tap", "dgvProducts 1 lytPlus");
+				App.Tap ("btnFactor");
+				App.Wait<FactorActivity> ();
+				App.Tap ("BtnShowBill");
+				App.Wait<BillActivity> ();
+				Assert.Equal ("33,000 ریال", App.Text ("txtFinalAmount")); // the viewed factor's 10% is not carried over
 			} finally {
 				CleanUp (id);
 			}

@@ -1584,7 +1584,7 @@ namespace SelveTor.Classes
         /// swallowed.
         /// </summary>
         public static void Builder(Activity activity, DialogFragment dialogFragment, string Message, BuilderDialogType level,
-                                    Dictionary<string, EventHandler<DialogClickEventArgs>> First_Keys = null, bool Cancelabel = true, string Title = "")
+                                    Dictionary<string, EventHandler<DialogClickEventArgs>> First_Keys = null, bool Cancelabel = true, string Title = "", EventHandler On_Canceled = null)
         {
             try
             {
@@ -1641,7 +1641,10 @@ namespace SelveTor.Classes
                     }
                 }
 
-                DialogBuilder.Show();
+                var ShownDialog = DialogBuilder.Show();
+                // The back key closes a cancelable dialog without pressing any of its keys.
+                if (On_Canceled != null)
+                    ShownDialog.CancelEvent += On_Canceled;
             }
             catch (System.Exception ex)
             {
