@@ -74,6 +74,8 @@ namespace SelveTor.AppPopupDialog
             // The fragment's Cancelable governs the back key. _cancelable is applied separately in
             // OnCreateDialog for touches outside the dialog.
             f.Cancelable = cancelable;
+            // Keeps the fields and the callback across configuration changes.
+            f.RetainInstance = true;
             f.Show(activity.FragmentManager, "AppPopupDialog");
         }
 
@@ -165,6 +167,17 @@ namespace SelveTor.AppPopupDialog
         {
             base.OnDismiss(dialog);
             SendResult(AppDialogResult.Canceled);
+        }
+
+        /// <summary>
+        /// During a configuration change the retained dialog is torn down and rebuilt, so that
+        /// teardown must not count as a dismissal.
+        /// </summary>
+        public override void OnDestroyView()
+        {
+            if (Dialog != null && RetainInstance && Activity != null && Activity.IsChangingConfigurations)
+                Dialog.SetDismissMessage(null);
+            base.OnDestroyView();
         }
 
         /// <summary>

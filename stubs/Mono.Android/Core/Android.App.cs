@@ -56,6 +56,8 @@ namespace Android.App
 		public Activity Parent => null;
 		public bool IsFinishing { get; internal set; }
 		public bool IsDestroyed => state == State.Destroyed;
+		// the host never changes the configuration, so no activity is recreated for one
+		public bool IsChangingConfigurations => false;
 		public Window Window => window ?? (window = new Window (this));
 		public FragmentManager FragmentManager => fragmentManager ?? (fragmentManager = new FragmentManager (this));
 		public LayoutInflater LayoutInflater => LayoutInflater.From (this);
