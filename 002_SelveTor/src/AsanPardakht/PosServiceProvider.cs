@@ -67,7 +67,11 @@ namespace SelveTor.AsanPardakht
                 // the service arrives later in OnServiceConnected.
                 bool bindingResult = Android.App.Application.Context.BindService(intent, this, Bind.AutoCreate);
                 if (!bindingResult)
+                {
+                    afterConnectCallback = null;
                     callback.OnError(new Java.Lang.RuntimeException("Pos service is unavailable on this device."));
+                    return;
+                }
 
                 isRunning = true;
 
