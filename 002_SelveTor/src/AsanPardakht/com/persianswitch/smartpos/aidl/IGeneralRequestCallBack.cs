@@ -58,6 +58,11 @@ namespace SelveTor.AsanPardakht.com.persianswitch.smartpos.aidl
 
             public abstract void OnResponseReceived(string hostResponse, string hostResponseSign);
 
+            protected override bool OnTransact(int code, Parcel data, Parcel reply, TransactionFlags flags)
+            {
+                return OnTransact(code, data, reply, (int)flags);
+            }
+
             /// <summary>
             /// Reads arguments in the same order the Proxy writes them; changing either side's
             /// order corrupts the fields.
