@@ -67,7 +67,7 @@ namespace SelveTor.AsanPardakht.com.persianswitch.smartpos.aidl
 						// Proxy method writes first.
 						data.EnforceInterface (Descriptor);
 						Com.Persianswitch.Smartpos.Aidl.POSMerchantInfo _arg0;
-						_arg0 = data.ReadInt() != 0 ? (Com.Persianswitch.Smartpos.Aidl.POSMerchantInfo)Android.OS.Bundle.Creator.CreateFromParcel (data) : null;
+						_arg0 = data.ReadInt() != 0 ? (Com.Persianswitch.Smartpos.Aidl.POSMerchantInfo)Com.Persianswitch.Smartpos.Aidl.POSMerchantInfo.InitializeCreator ().CreateFromParcel (data) : null;
 						this.DataUpdate (_arg0);
 						reply.WriteNoException ();
 						if ((_arg0 != null))
