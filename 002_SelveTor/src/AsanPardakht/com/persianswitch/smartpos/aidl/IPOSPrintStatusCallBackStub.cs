@@ -29,8 +29,8 @@ namespace SelveTor.AsanPardakht.com.persianswitch.smartpos.aidl
 		}
 
 		public const int TRANSACTION_onSuccess = 0x00000001;
-		public const int TRANSACTION_onStartPrinting = 0x00000001;
-		public const int TRANSACTION_onError = 0x00000001;
+		public const int TRANSACTION_onStartPrinting = 0x00000002;
+		public const int TRANSACTION_onError = 0x00000003;
 
 		public IBinder AsBinder ()
 		{
