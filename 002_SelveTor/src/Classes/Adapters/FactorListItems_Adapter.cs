@@ -81,6 +81,7 @@ namespace SelveTor.Classes.Adapters
             // against the old position.
             checkBox.CheckedChange -= ChSelectFactor_CheckedChange;
             checkBox.Tag = position;
+            checkBox.Checked = Params.FactorId_SelectedToAddTable != null && Params.FactorId_SelectedToAddTable.Contains(item.Id.ToString());
             checkBox.CheckedChange += ChSelectFactor_CheckedChange;
 
 
@@ -186,7 +187,7 @@ namespace SelveTor.Classes.Adapters
             {
                 // On uncheck the id is removed when present; otherwise the whole shared list is
                 // set to null.
-                if (Params.FactorId_SelectedToAddTable != null && Params.FactorId_SelectedToAddTable.Find(Items => Items == item.Id.ToString()).Count() > 0)
+                if (Params.FactorId_SelectedToAddTable != null && Params.FactorId_SelectedToAddTable.Contains(item.Id.ToString()))
                     Params.FactorId_SelectedToAddTable.Remove(item.Id.ToString());
                 else
                     Params.FactorId_SelectedToAddTable = null;
