@@ -28,8 +28,8 @@ namespace SelveTor.Classes.Adapters
         {
             this.context = context;
             lstList = _list.ToList();
-            // FillItems appends to the shared list without clearing it, so each new adapter adds
-            // the invoice's extras again as more entries.
+            // FillItems clears the shared list and fills it again from the invoice's extras each
+            // time an adapter is made.
             FillItems();
         }
 
@@ -53,6 +53,8 @@ namespace SelveTor.Classes.Adapters
         {
             if (Params.lstProductCustom == null)
                 Params.lstProductCustom = new List<Classes.DataItems.ProductCustom>();
+            else
+                Params.lstProductCustom.Clear();
 
             for (int i = 0; i < Params.lstFactorItems.Count; i++)
             {
@@ -165,6 +167,7 @@ namespace SelveTor.Classes.Adapters
                             }
                             if (!exists)
                                 Params.lstProductCustom.Add(productCustom);
+                            break;
                         }
                     }
                     this.NotifyDataSetChanged();
@@ -209,7 +212,7 @@ namespace SelveTor.Classes.Adapters
             return count;
         }
         /// <summary>
-        /// Lowers the count of an extra by one; an unknown extra is added with count -1.
+        /// Lowers the count of an extra by one; an unknown extra is not added.
         /// </summary>
         void RemoveProductCustom(string ProductCustomIds)
         {
@@ -228,8 +231,8 @@ namespace SelveTor.Classes.Adapters
                         if (Params.lstProductCustom[j].Id == ProductCustomIds)
                         {
                             int c = Params.lstProductCustom[j].ProductCustomCount;
-                            // The check lets a count of 0 go to -1, so counts can become negative.
-                            if (c > -1)
+                            // The count is lowered only while above 0, so it never becomes negative.
+                            if (c > 0)
                                 Params.lstProductCustom[j].ProductCustomCount--;
 
                             exists = true;
@@ -246,7 +249,7 @@ namespace SelveTor.Classes.Adapters
                         ProductCustomCount = --count,
                     };
 
-                    if (!exists)
+                    if (!exists && productCustom.ProductCustomCount > 0)
                         Params.lstProductCustom.Add(productCustom);
                 }
                 this.NotifyDataSetChanged();
