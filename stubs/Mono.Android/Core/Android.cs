@@ -118,6 +118,13 @@ namespace Android.Content.Res
 		public Java.Util.Locale Locale => Java.Util.Locale.Default;
 	}
 
+	// a text view's colours; this stand-in keeps the one colour it shows
+	public sealed class ColorStateList : Java.Lang.Object
+	{
+		internal readonly Android.Graphics.Color Color;
+		internal ColorStateList (Android.Graphics.Color color) { Color = color; }
+	}
+
 	public sealed class AssetManager : Java.Lang.Object
 	{
 		internal static readonly AssetManager Instance = new AssetManager ();

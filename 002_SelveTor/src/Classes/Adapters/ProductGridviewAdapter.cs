@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
@@ -32,6 +33,7 @@ namespace SelveTor.Classes.Adapters
         LinearLayout layCount;
         TextView txtFoodCnt;
         TextView txtProductCode;
+        ColorStateList _defaultFoodCntColors;
 
         // helpers
         private readonly bool _hasAccess56;
@@ -113,6 +115,8 @@ namespace SelveTor.Classes.Adapters
             var imgPlus = view.FindViewById<ImageView>(Resource.Id.imgPlus);
             var imgHeart = view.FindViewById<ImageView>(Resource.Id.imgHeart);
             txtFoodCnt = view.FindViewById<TextView>(Resource.Id.txtFoodCnt);
+            if (convertView == null && txtFoodCnt != null && _defaultFoodCntColors == null)
+                _defaultFoodCntColors = txtFoodCnt.TextColors;
 
             var txtProductName = view.FindViewById<TextView>(Resource.Id.txtProductName);
             var txtPrice = view.FindViewById<TextView>(Resource.Id.txtPrice);
@@ -182,7 +186,11 @@ namespace SelveTor.Classes.Adapters
                     else
                     {
                         if (_hasAccess56)
+                        {
                             txtFoodCnt.SetBackgroundColor(Android.Graphics.Color.Transparent);
+                            if (_defaultFoodCntColors != null)
+                                txtFoodCnt.SetTextColor(_defaultFoodCntColors);
+                        }
                         else
                             layCount.SetBackgroundColor(Android.Graphics.Color.ParseColor("#6a1b9a"));
                     }

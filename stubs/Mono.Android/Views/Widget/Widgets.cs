@@ -78,6 +78,8 @@ namespace Android.Widget
 
 		public void SetTextSize (ComplexUnitType unit, float size) => textSize = unit == ComplexUnitType.Px ? size : size * Res.Density;
 		public void SetTextColor (Color color) => TextColor = color;
+		public Android.Content.Res.ColorStateList TextColors => new Android.Content.Res.ColorStateList (TextColor);
+		public void SetTextColor (Android.Content.Res.ColorStateList colors) => TextColor = colors.Color;
 		public void SetTypeface (Typeface tf, TypefaceStyle style) { Typeface = tf; this.style = style; }
 		public void SetAllCaps (bool allCaps) => this.allCaps = allCaps;
 		public void AddTextChangedListener (ITextWatcher watcher) => watchers.Add (watcher);
