@@ -204,10 +204,9 @@ namespace SelveTor.Classes
                         PackagingCostPrecent = SafeParser.ParseFloatSafe(x.PackagingCostPrecent),
                         UnitType = x.UnitType
                     };
-                    // The line total is Count times unit price, converted through strings. For
-                    // example, Count 2.5 and Price 12000 give 30000. The float product is parsed
-                    // back with SafeParser.
-                    item.TotalPrice = SafeParser.ParseLongSafe((SafeParser.ParseFloatSafe(item.Count.ToString()) * item.Price).ToString());
+                    // The line total is Count times unit price. For example, Count 2.5 and Price
+                    // 12000 give 30000. The product is computed in decimal and the fraction cut off.
+                    item.TotalPrice = (long)((decimal)item.Count * item.Price);
                     Params.lstFactorItems.Add(item);
                 }
                 catch (Exception ex)
@@ -1180,9 +1179,11 @@ namespace SelveTor.Classes
         {
             try
             {
-                int ProItem_SelectedInDGVIndex = 0;
+                int ProItem_SelectedInDGVIndex = -1;
+                AmountParams.Tax_ProductCustomAmount = 0;
                 foreach (var eachProduct in Params.lstFactorItems)
                 {
+                    ProItem_SelectedInDGVIndex++;
                     decimal TaxPriceAmountPerOne = 0;
                     decimal taxPrecent = (decimal)Params.lstFactorItems[ProItem_SelectedInDGVIndex].TaxPrecent; // ایندکسی که انتخاب شده است
                     string ProductId = Params.lstFactorItems[ProItem_SelectedInDGVIndex].ProductId.ToString(); // ایندکسی که انتخاب شده است
@@ -1203,7 +1204,7 @@ namespace SelveTor.Classes
                         long ProductCustomPrice = long.Parse(eachPro.Price);
 
                         TaxPriceAmountPerOne = (decimal)(ProductCustomPrice * ProductCustomCount) * taxPrecent / 100;
-                        AmountParams.Tax_ProductCustomAmount = Math.Round(TaxPriceAmountPerOne * ProductCount, 0, MidpointRounding.AwayFromZero);
+                        AmountParams.Tax_ProductCustomAmount += Math.Round(TaxPriceAmountPerOne * ProductCount, 0, MidpointRounding.AwayFromZero);
                     }
                 }
             }
@@ -1223,9 +1224,11 @@ namespace SelveTor.Classes
         {
             try
             {
-                int ProItem_SelectedInDGVIndex = 0;
+                int ProItem_SelectedInDGVIndex = -1;
+                AmountParams.PackagingCostAmount_ProductCustom = 0;
                 foreach (var eachProduct in Params.lstFactorItems)
                 {
+                    ProItem_SelectedInDGVIndex++;
                     decimal Precent = (decimal)Params.lstFactorItems[ProItem_SelectedInDGVIndex].PackagingCostPrecent;
                     decimal Amount = (decimal)Params.lstFactorItems[ProItem_SelectedInDGVIndex].PackagingCostAmount;
                     decimal Input_finalPrice = 0;
@@ -1259,7 +1262,7 @@ namespace SelveTor.Classes
                     }
 
                     Input_finalPrice = (TotalCost + Amount);
-                    AmountParams.PackagingCostAmount_ProductCustom = (long)(Input_finalPrice * ProductCount);
+                    AmountParams.PackagingCostAmount_ProductCustom += (long)(Input_finalPrice * ProductCount);
                 }
             }
             catch (Exception ex)
