@@ -48,9 +48,9 @@ namespace SelveTor.Classes
                     string formattedString;
                     if (EnableCommaFormatting)
                     {
-                        // NumberFormat.Instance uses the device's default locale, so the grouping
-                        // character may not be a comma, and the Replace above only strips commas.
-                        formattedString = NumberFormat.Instance.Format(number);
+                        // The US locale is used so the grouping character is always a comma,
+                        // which the Replace above strips.
+                        formattedString = NumberFormat.GetInstance(Locale.Us).Format(number);
                     }
                     else
                     {

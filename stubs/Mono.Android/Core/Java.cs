@@ -178,6 +178,7 @@ namespace Java.Util
 			set { @default = value; }
 		}
 
+		public static Locale Us => new Locale ("en", "US");
 		public string Language { get; }
 		public string Country { get; }
 		public override string ToString () => Country == "" ? Language : Language + "_" + Country;
@@ -280,6 +281,7 @@ namespace Java.Text
 	public abstract class NumberFormat : Format
 	{
 		public static NumberFormat Instance => new DecimalFormat (Java.Util.Locale.Default.Culture);
+		public static NumberFormat GetInstance (Java.Util.Locale locale) => new DecimalFormat (locale.Culture);
 		public abstract string Format (long number);
 		public abstract string Format (double number);
 
