@@ -238,6 +238,7 @@ namespace SelveTor.Classes
             FactorSalesmanAmount = "0";
             TotalSalesmanAmount = "0";
             FactorTotalDiscountAmount = "0";
+            RemainGrant = 0;
         }
     }
 }
