@@ -52,8 +52,8 @@ namespace SelveTor.Classes
                     BluetoothPrintDriver.SetFontEnlarge(Convert.ToSByte(1));
                     // ReportTitle, FactorNumber, FactorDate, FactorCustomerName, FactorType, the
                     // item lines and the total and final amounts are written without a null check.
-                    // If the server leaves one null, printing stops partway through, and the catch
-                    // only handles Java exceptions.
+                    // If the server leaves one null, printing stops partway through and the catch
+                    // shows the error in a toast.
                     BluetoothPrintDriver.BT_Write(Factor.ReportTitle, Factor.ReportTitle.Length);
                     BluetoothPrintDriver.LF();
                     BluetoothPrintDriver.SetFontEnlarge(Convert.ToSByte(1));
@@ -149,7 +149,7 @@ namespace SelveTor.Classes
                     BluetoothPrintDriver.LF();
                     BluetoothPrintDriver.CR();
                 }
-                catch (Java.Lang.Exception e)
+                catch (System.Exception e)
                 {
                     Toast.MakeText(Parent, "چاپ فاکتور نوع 1 با خطا مواجه شد." + "\r\n" + e.Message, ToastLength.Long).Show();
                 }
@@ -162,7 +162,7 @@ namespace SelveTor.Classes
                 {
                     FactorImagePath = MyService.WebServiceInstance.Get_FactorImage_Path(FactorId, ref ErrorType);
                 }
-                catch (Java.Lang.Exception e)
+                catch (System.Exception e)
                 {
                     Toast.MakeText(Parent, "تصویر فاکتور برای چاپ" + "\r\n" + Params.ErrorInConnectToServer + "\r\n" + e.Message, ToastLength.Long).Show();
                     return;
@@ -270,7 +270,7 @@ namespace SelveTor.Classes
             {
                 FactorImagePath = MyService.WebServiceInstance.Get_FactorImage_Path(FactorId, ref ErrorType);
             }
-            catch (Java.Lang.Exception e)
+            catch (System.Exception e)
             {
                 Params.ErrorMessage = "تصویر فاکتور برای چاپ" + "\r\n" + Params.ErrorInConnectToServer + "\r\n" + e.Message;
                 return null;
