@@ -164,7 +164,7 @@ namespace SelveTor.DetailsInvoiceItems
                     ProductName = Item.ProductName,
                     Count = SafeParser.ParseFloatSafe(Item.Count, 0, true),
                     Price = SafeParser.ParseLongSafe(Item.OnePrice, 0),
-                    TotalPrice = SafeParser.ParseLongSafe((SafeParser.ParseFloatSafe(Item.Count, 0, true) * SafeParser.ParseLongSafe(Item.OnePrice, 0)).ToString(), 0),
+                    TotalPrice = (long)((decimal)SafeParser.ParseFloatSafe(Item.Count, 0, true) * SafeParser.ParseLongSafe(Item.OnePrice, 0)),
                     RemainCount = 0,
                     DiscountPrecent = SafeParser.ParseFloatSafe(Item.DiscountPrecent, 0, true),
                     StorageId = Item.StorageId,
