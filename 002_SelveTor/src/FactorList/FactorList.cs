@@ -380,6 +380,8 @@ namespace SelveTor.FactorList
                 case SearchBy.FactorTypeText:
                     txtFactorNumber.InputType = Android.Text.InputTypes.ClassText
                                                 | Android.Text.InputTypes.TextFlagCapWords;
+                    _textWatcher.EnableCommaFormatting = false;
+                    txtFactorNumber.RemoveTextChangedListener(_textWatcher);
                     break;
 
                 // Amount search turns on comma grouping in the shared watcher. The commas are
@@ -388,6 +390,7 @@ namespace SelveTor.FactorList
                     txtFactorNumber.InputType = Android.Text.InputTypes.ClassNumber
                                                 | Android.Text.InputTypes.NumberFlagDecimal;
                     _textWatcher.EnableCommaFormatting = true;
+                    txtFactorNumber.RemoveTextChangedListener(_textWatcher);
                     txtFactorNumber.AddTextChangedListener(_textWatcher);
                     break;
             }
@@ -600,7 +603,7 @@ namespace SelveTor.FactorList
 
                 ResortAndBind();
             }
-            catch (Java.Lang.Exception ex)
+            catch (Exception ex)
             {
                 PublicFuncs.Builder(this, null, "خواندن لیست فاکتور هااز وب سرویس باران، با خطا مواجه شد." + "\r\n" + ex.Message, PublicFuncs.BuilderDialogType.Error, null, true, "");
             }
@@ -657,7 +660,7 @@ namespace SelveTor.FactorList
 
                     return list.Where(x =>
                     {
-                        string fa = x.FinalAmount.Replace(",", "");
+                        string fa = (x.FinalAmount ?? "").Replace(",", "");
                         if (string.IsNullOrEmpty(fa)) return false;
 
                         // Contains متنی
@@ -718,7 +721,7 @@ namespace SelveTor.FactorList
             Intent intent = new Intent(Application.Context, typeof(Home.HomeActivity));
             StartActivity(intent);
 
-            OnDestroy();
+            Finish();
         }
 
         public void Refresh()
