@@ -486,17 +486,17 @@ namespace SelveTor
         }
 
         /// <summary>
-        /// This compares the sum of all six fields, hidden or not, with the balance. True means
+        /// This compares the sum of cash, POS and the visible optional fields with the balance. True means
         /// save without asking. A shortfall asks Yes/No, and an excess always returns false.
         /// </summary>
         private async Task<bool> IsPaymentMatchingRemaining() // آیا جمع دریافت‌ها با باقیمانده فاکتور برابر است؟
         {
             long cash = PublicFuncs.ParseAmount(txtCash as EditText);
             long pos = PublicFuncs.ParseAmount(txtPOS as EditText);
-            long coupon = PublicFuncs.ParseAmount(txtCoupon as EditText);
-            long club = PublicFuncs.ParseAmount(txtCustomerClub as EditText);
-            long dep = PublicFuncs.ParseAmount(txtDepositAccount as EditText);
-            long per = PublicFuncs.ParseAmount(txtPersonalAccount as EditText);
+            long coupon = layCoupon.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtCoupon as EditText) : 0;
+            long club = layCustomerClub.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtCustomerClub as EditText) : 0;
+            long dep = layDepositAccount.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtDepositAccount as EditText) : 0;
+            long per = layPersonalAccount.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtPersonalAccount as EditText) : 0;
             long totalPaid = cash + pos + coupon + club + dep + per;
 
             long remain = FactorAmount - PayAmount; // FactorAmount = AmountParams.FactorFinalAmount و PayAmount = AmountParams.FactorPayAmount
@@ -883,10 +883,10 @@ namespace SelveTor
                 // array would be sent.
                 if (PublicFuncs.ParseAmount(txtCash as EditText) == 0 &&
                     PublicFuncs.ParseAmount(txtPOS as EditText) == 0 &&
-                    PublicFuncs.ParseAmount(txtPersonalAccount as EditText) == 0 &&
-                    PublicFuncs.ParseAmount(txtDepositAccount as EditText) == 0 &&
-                    PublicFuncs.ParseAmount(txtCustomerClub as EditText) == 0 &&
-                    PublicFuncs.ParseAmount(txtCoupon as EditText) == 0)
+                    (layPersonalAccount.Visibility != ViewStates.Visible || PublicFuncs.ParseAmount(txtPersonalAccount as EditText) == 0) &&
+                    (layDepositAccount.Visibility != ViewStates.Visible || PublicFuncs.ParseAmount(txtDepositAccount as EditText) == 0) &&
+                    (layCustomerClub.Visibility != ViewStates.Visible || PublicFuncs.ParseAmount(txtCustomerClub as EditText) == 0) &&
+                    (layCoupon.Visibility != ViewStates.Visible || PublicFuncs.ParseAmount(txtCoupon as EditText) == 0))
                 {
                     Toast.MakeText(this, "برای ثبت سند دریافت باید حداقل یکی از روش های پرداخت را انتخاب و مبلغ را وارد نمائید.", ToastLength.Long).Show();
                     return; // ===>
