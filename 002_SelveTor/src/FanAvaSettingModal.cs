@@ -146,6 +146,26 @@ namespace SelveTor
             // Both tables are dropped and created again on every save, so earlier settings and
             // accounts are wiped before the new ones are written. If either create fails, nothing
             // is saved.
+            // Shares must add up to exactly 100; for example 33.33, 33.33 and 33.34 pass, while
+            // three shares of 33 give 99 and are rejected. Empty shares count as 0 and are written
+            // back as "0". They are checked before the tables are recreated, so a rejected save
+            // keeps the earlier rows.
+            if (spDeviceStatus.SelectedItemPosition == 2 && NovinPos_Accounts != null && NovinPos_Accounts.AdditionalData != null && NovinPos_Accounts.AdditionalData.Count > 0)
+            {
+                decimal totalPrecent = 0;
+                foreach (var acc in NovinPos_Accounts.AdditionalData)
+                {
+                    if (string.IsNullOrEmpty(acc.Precent)) acc.Precent = "0";
+                    totalPrecent += Convert.ToDecimal(acc.Precent);
+                }
+                if (totalPrecent != 100)
+                {
+                    Toast.MakeText(Activity.ApplicationContext, "مجموع درصد سهم ها باید برابر 100 باشد.",
+                        ToastLength.Short).Show();
+                    return;
+                }
+            }
+
             if (!Create_FanAvaSetting_Table()) return;
             if (!Create_NovinPosAccounts_Table()) return;
 
@@ -169,25 +189,6 @@ namespace SelveTor
                 {
                     if (NovinPos_Accounts != null && NovinPos_Accounts.AdditionalData != null && NovinPos_Accounts.AdditionalData.Count > 0)
                     {
-                        // Shares must add up to exactly 100; for example 33.33, 33.33 and 33.34
-                        // pass, while three shares of 33 give 99 and are rejected. Empty shares
-                        // count as 0 and are written back as "0".
-                        decimal allPrecent = 0;
-                        foreach (var acc in NovinPos_Accounts.AdditionalData)
-                        {
-                            if (string.IsNullOrEmpty(acc.Precent)) acc.Precent = "0";
-                            allPrecent += Convert.ToDecimal(acc.Precent);
-                        }
-                        if (allPrecent != 100)
-                        {
-                            Toast.MakeText(Activity.ApplicationContext, "مجموع درصد سهم ها باید برابر 100 باشد.",
-                                ToastLength.Short).Show();
-                            // By this point both tables have already been recreated and the
-                            // settings row inserted, so leaving here keeps the new settings but no
-                            // accounts.
-                            return;
-                        }
-
                         foreach (var acc in NovinPos_Accounts.AdditionalData)
                         {
                             strSql = "Insert Into NovinPosAccounts Values";
@@ -265,6 +266,11 @@ namespace SelveTor
 
                     Intent intent = new Intent("ir.co.pna.pos.view.cart.IAPCActivity");
                     intent.PutExtras(extras);
+                    if (intent.ResolveActivity(Dialog.Context.PackageManager) == null)
+                    {
+                        Toast.MakeText(Android.App.Application.Context, "برنامه پرداخت نوین روی دستگاه نصب نمی باشد.", ToastLength.Long).Show();
+                        return;
+                    }
                     StartActivityForResult(intent, 1002);
                 }
             }
