@@ -204,7 +204,7 @@ namespace SelveTor
         #endregion
         private void BtnNegative_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtCount.Text)) txtCount.Text = "0";
+            if (!float.TryParse(txtCount.Text, out _)) txtCount.Text = "0";
             // Counts below 1 are left unchanged, so the value never goes negative; for example 0.5
             // stays 0.5.
             if (float.Parse(txtCount.Text) >=1 ) txtCount.Text = (float.Parse(txtCount.Text) - 1).ToString();
@@ -212,7 +212,7 @@ namespace SelveTor
 
         private void BtnPluse_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtCount.Text)) txtCount.Text = "0";
+            if (!float.TryParse(txtCount.Text, out _)) txtCount.Text = "0";
             txtCount.Text = (float.Parse(txtCount.Text) + 1).ToString();
         }
 
