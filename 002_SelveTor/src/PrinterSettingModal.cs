@@ -145,7 +145,7 @@ namespace SelveTor
             string _res = string.Empty;
             // The spinner position is used as the index into DevicesAddress. This relies on both
             // lists being built in the same order in Find_Printers.
-            string _devicesAddress = DevicesAddress[spPrinterAddress.SelectedItemPosition];
+            string _devicesAddress = DevicesAddress != null ? DevicesAddress[spPrinterAddress.SelectedItemPosition] : null;
             // The three options are stored as spinner positions, not as item text. Reordering the
             // entries in those spinners changes the meaning of rows already saved. Single quotes
             // in the address are doubled so the SQL string literal stays intact.
