@@ -162,7 +162,7 @@ namespace SelveTor
             Calculate_Final_Price();
             //max lenght on editetext
             Classes.PublicFuncs.ApplyMaxLengthTo(txtSellPrice, 19);
-            // The percent is capped at three characters, for example "100" or "9.5".
+            // A typed percent is capped at three characters, for example "100" or "9.5". A derived percent may be longer.
             Classes.PublicFuncs.ApplyMaxLengthTo(txtDiscountPercent, 3);
             Classes.PublicFuncs.ApplyMaxLengthTo(txtDiscountAmount, 19);
             //-------
@@ -196,6 +196,14 @@ namespace SelveTor
             // formatting.
             et.Text = Classes.PublicFuncs.Money_separator(string.IsNullOrWhiteSpace(raw) ? "0" : raw);
             et.AddTextChangedListener(watcher);
+        }
+
+        private void SetPercentTextUnfiltered(string text)
+        {
+            Android.Text.IInputFilter[] filters = txtDiscountPercent.GetFilters();
+            txtDiscountPercent.SetFilters(new Android.Text.IInputFilter[0]);
+            txtDiscountPercent.Text = text;
+            txtDiscountPercent.SetFilters(filters);
         }
 
         private void TxtoldPice_FocusChange(object sender, View.FocusChangeEventArgs e) { txtItems_Focuse_Change(sender, e); }
@@ -354,10 +362,17 @@ namespace SelveTor
             if (string.IsNullOrEmpty(txtDiscountAmount.Text)) txtDiscountAmount.Text = "0";
             if (string.IsNullOrEmpty(txtDiscountPercent.Text)) txtDiscountPercent.Text = "0";
 
-            // Money fields carry thousands separators, so commas must be stripped before parsing.
-            long SellPrice = Convert.ToInt64(txtSellPrice.Text.Replace(",", ""));
-            float optionally = float.Parse(txtDiscountAmount.Text.Replace(",", ""));
-            float discountPercent = float.Parse(txtDiscountPercent.Text);
+            long SellPrice;
+            float optionally;
+            float discountPercent;
+            try
+            {
+                // Money fields carry thousands separators, so commas must be stripped before parsing.
+                SellPrice = Convert.ToInt64(txtSellPrice.Text.Replace(",", ""), CultureInfo.InvariantCulture);
+                optionally = float.Parse(txtDiscountAmount.Text.Replace(",", ""), NumberStyles.Float, CultureInfo.InvariantCulture);
+                discountPercent = float.Parse(txtDiscountPercent.Text, NumberStyles.Float, CultureInfo.InvariantCulture);
+            }
+            catch { return; }
 
             
             try
@@ -380,7 +395,7 @@ namespace SelveTor
                     discountPercent = ((float)optionally / SellPrice) * 100;
                     try { float.Parse(discountPercent.ToString()); }
                     catch { txtDiscountAmount.Text = "0"; discountPercent = 0; }
-                    txtDiscountPercent.Text = discountPercent.ToString();
+                    SetPercentTextUnfiltered(discountPercent.ToString(CultureInfo.InvariantCulture));
                     txtDiscountAmount.Text = Classes.PublicFuncs.Money_separator(txtDiscountAmount.Text);
 
                 }
