@@ -268,7 +268,10 @@ namespace SelveTor
 
                 // A scan that matches exactly one product goes straight to its detail dialog.
                 if (clickFlag && lstProdutcsItems.Count == 1)
+                {
+                    SelectedView = null;
                     Open_ProductInfo(0);
+                }
             }
             catch (Exception ex)
             {
