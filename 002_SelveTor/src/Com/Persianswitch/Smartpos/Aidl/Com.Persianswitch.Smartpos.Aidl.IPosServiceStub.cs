@@ -583,10 +583,9 @@ namespace Com.Persianswitch.Smartpos.Aidl {
 					remote.Transact (IPosServiceStub.TransactionGetMerchantInfo, _data, _reply, 0);
 					_reply.ReadException ();
 					if ((0 != _reply.ReadInt ())) {
-						// Builds the result through the Bundle creator and casts it to
-						// POSMerchantInfo. The presence flag is consumed first, and a 0 flag means
-						// null.
-						_result = (POSMerchantInfo)Android.OS.Bundle.Creator.CreateFromParcel(_reply);
+						// Builds the result through POSMerchantInfo's own creator. The presence
+						// flag is consumed first, and a 0 flag means null.
+						_result = (POSMerchantInfo)POSMerchantInfo.InitializeCreator().CreateFromParcel(_reply);
 					}
 					else {
 						_result = null;
