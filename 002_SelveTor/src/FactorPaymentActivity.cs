@@ -711,9 +711,9 @@ namespace SelveTor
                         productItem.ProductName = item.ProductName;
                         productItem.Count = SafeParser.ParseFloatSafe(item.Count, 0, true);
                         productItem.Price = SafeParser.ParseLongSafe(item.OnePrice, 0);
-                        // The line total is Count times the unit price, rounded through the safe
-                        // parsers. For example, 2.5 × 40000 gives 100000.
-                        productItem.TotalPrice = SafeParser.ParseLongSafe((SafeParser.ParseFloatSafe(productItem.Count.ToString(), 0, true) * productItem.Price).ToString(), 0);
+                        // The line total is Count times the unit price, computed in decimal with the
+                        // fraction cut off. For example, 2.5 × 40000 gives 100000.
+                        productItem.TotalPrice = (long)((decimal)productItem.Count * productItem.Price);
                         productItem.RemainCount = 0;
                         productItem.DiscountPrecent = SafeParser.ParseFloatSafe(item.DiscountPrecent, 0, true);
                         productItem.StorageId = item.StorageId;

@@ -212,7 +212,7 @@ namespace SelveTor.Classes
                         r.Price = Convert.ToInt64(dt.Rows[0]["Price"].ToString());
                         // The cast to long cuts off the fraction. A count of 1.5 at a price of
                         // 1001 gives 1501.5, stored as 1501.
-                        r.TotalPrice = (long)(r.Count * r.Price);
+                        r.TotalPrice = (long)((decimal)r.Count * r.Price);
                         r.RemainCount = 0;
                         r.OldCount = 0;
                         // The product's own discount applies only when its Discount column is "1".
@@ -259,7 +259,7 @@ namespace SelveTor.Classes
 
                     p.Count = p.Count + Count;
 
-                    p.TotalPrice = (long)(p.Count * p.Price);
+                    p.TotalPrice = (long)((decimal)p.Count * p.Price);
 
                     // A line is dropped once its count reaches zero or less. Tax and packaging for
                     // the removed amount are still subtracted below.
