@@ -411,7 +411,7 @@ namespace SelveTor
                     HandleSingleBarcodeResult(0);
                 }
             }
-            catch (Java.Lang.Exception e)
+            catch (System.Exception e)
             {
                 Toast.MakeText(this, "Error in fill Products Management.\r\n" + e.Message, ToastLength.Long).Show();
             }
