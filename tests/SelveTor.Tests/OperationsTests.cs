@@ -58,6 +58,9 @@ namespace SelveTor.Tests
 			Assert.Equal (6, App.View<ListView> ("lvList").Count);
 			App.Type ("txtProductName", "6260000000302\n");
 			App.WaitDialog<InfoStorage> ();
+			App.Type ("txtCount", ".");
+			App.Tap ("btnPluse");
+			Assert.Equal ("1", App.Text ("txtCount"));
 			App.Type ("txtCount", "7");
 			App.Tap ("btnPluse");
 			App.Tap ("btnOk");
@@ -117,6 +120,10 @@ namespace SelveTor.Tests
 			Assert.Equal ("40,000", App.Text ("txtSellPrice"));
 			Assert.Equal ("10", App.Text ("txtDiscount"));
 			Assert.Equal ("36,000", App.Text ("txtSellPriceAfterDiscount"));
+			App.Type ("txtDiscountAmount", "5000"); // 12.5%
+			App.Tap ("btnSave");
+			Assert.True (Host.WaitFor (() => SelveTor.Host.Program.TopDialog () == null), "editor still open");
+			Assert.Equal ("35,000", App.Text ("txtProductPrice"));
 		}
 
 		[Fact] // J22: with no user signed in a user and PIN are asked first; a label is queued once, again only after the "already queued" confirm

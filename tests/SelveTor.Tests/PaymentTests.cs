@@ -17,9 +17,9 @@ namespace SelveTor.Tests
 	{
 		static Service Ws => MyService.WebServiceInstance;
 
-		static string Order (string table, string product = "201", string paid = null, string discount = "0") => Ws.Save_Factor (
+		static string Order (string table, string product = "201", string paid = null, string discount = "0", string price = null) => Ws.Save_Factor (
 			new Factor_Items { Id = "0", FactorType = "2", TableNumber = table, CustomerId = "1000", UserId = "1", NumberPepole = "2" },
-			new [] { new FactorItem_Items { ProductId = product, ProductName = product == "201" ? "همبرگر" : "کيک شکلاتي", Count = "1", OnePrice = product == "201" ? "210000" : "95000", DiscountPrecent = discount } },
+			new [] { new FactorItem_Items { ProductId = product, ProductName = product == "201" ? "همبرگر" : "کيک شکلاتي", Count = "1", OnePrice = price ?? (product == "201" ? "210000" : "95000"), DiscountPrecent = discount } },
 			paid == null ? null : new [] { new FactorPayment_Items { Amount = paid, Method = "Cash", CashDrawer = "0", UserId = "1" } }, null);
 
 		// cleanup through the server: what is left is paid in cash and the customers leave; the terminal setting goes back to none
@@ -135,12 +135,13 @@ namespace SelveTor.Tests
 			Assert.Equal ("1", App.Text ("txtFoodCnt"));
 			App.Run ("back");
 			App.Wait<TableActivity> ();
-			var id = Order ("1");
+			var id = Order ("1", price: "10500000");
 			try {
 				Operation (1, "BtnUpdate");
 				App.Wait<ProductActivity> ();
 				App.Tap ("btnFactor");
 				App.Wait<FactorActivity> ();
+				Assert.Equal ("10,500,000", App.Text ("txtTotalPrice"));
 				App.Tap ("BtnShowBill");
 				App.Wait<BillActivity> ();
 				App.Tap ("btnSave");
@@ -171,6 +172,15 @@ namespace SelveTor.Tests
 				App.WaitDialog<AppPopupDialog.AppPopupDialog> ();
 				Assert.Contains ("بیشتر", App.Text ("caption"));
 				App.Tap ("button_positive");
+				App.Type ("txtCash", "0");
+				App.Type ("txtPersonalAccount", "210000");
+				App.Tap ("TV_Items"); // the items take the place of the personal account row, whose amount is then not paid
+				App.Tap ("btnSave");
+				App.WaitDialog<AppPopupDialog.AppPopupDialog> ();
+				Assert.Contains ("210,000", App.Text ("caption"));
+				App.Tap ("button_negative");
+				App.Tap ("TV_Items");
+				App.Type ("txtPersonalAccount", "0");
 				lock (App.ServerLog)
 					Assert.DoesNotContain (App.ServerLog, l => l.StartsWith ("payment: factor " + number + " "));
 				App.Tap ("btnCash");
