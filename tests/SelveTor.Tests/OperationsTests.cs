@@ -12,7 +12,7 @@ namespace SelveTor.Tests
 
 	public class OperationsTests
 	{
-		[Fact] // J20: type and status filters, search by number (server) and customer (client), sort, and a row opens the factor's operations
+		[Fact] // Type and status filters, search by number (server) and customer (client), sort, and a row opens the factor's operations
 		public void FactorListFiltersSearchesSortsAndOpensAFactor ()
 		{
 			App.Login ();
@@ -51,7 +51,7 @@ namespace SelveTor.Tests
 			Assert.Equal (down [0], ((FactorOperationModal) App.WaitDialog<FactorOperationModal> ()).FactorNumber);
 		}
 
-		[Fact] // J21: a storage is downloaded, a scanned product counted, the count sent: the server's stock changes and the local tables are gone
+		[Fact] // A storage is downloaded, a scanned product counted, the count sent: the server's stock changes and the local tables are gone
 		public void StockCountIsSentAndTheLocalCountDropped ()
 		{
 			OpenCount (0);
@@ -73,7 +73,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("8", SystemCount (0, "6260000000302"));
 		}
 
-		[Fact] // J21: with nothing counted there is nothing to send; "clean" drops a count without sending it (after the storage choice was once closed by back)
+		[Fact] // With nothing counted there is nothing to send; "clean" drops a count without sending it (after the storage choice was once closed by back)
 		public void CleanDropsTheCountWithoutSending ()
 		{
 			Operations ();
@@ -98,7 +98,7 @@ namespace SelveTor.Tests
 			Assert.Equal (before, SystemCount (1, "6260000000401"));
 		}
 
-		[Fact] // J22: a product found by name is edited; the server keeps the new price and discount (found again by a scanned barcode)
+		[Fact] // A product found by name is edited; the server keeps the new price and discount (found again by a scanned barcode)
 		public void ProductEditIsSavedOnTheServer ()
 		{
 			Operations ();
@@ -126,7 +126,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("35,000", App.Text ("txtProductPrice"));
 		}
 
-		[Fact] // J22: with no user signed in a user and PIN are asked first; a label is queued once, again only after the "already queued" confirm
+		[Fact] // With no user signed in a user and PIN are asked first; a label is queued once, again only after the "already queued" confirm
 		public void ProductsManagementSignsInFirstAndQueuesALabelOnce ()
 		{
 			Operations ();
@@ -156,7 +156,7 @@ namespace SelveTor.Tests
 			Assert.True (App.WaitToast ("اطلاعات چاپ لیبل با موفقیت به‌روزرسانی شد"));
 		}
 
-		[Fact] // J23: a phone-sized screen gets a warning instead of the kiosk
+		[Fact] // A phone-sized screen gets a warning instead of the kiosk
 		public void PriceCheckerNeedsATabletScreen ()
 		{
 			Operations ();
@@ -165,7 +165,7 @@ namespace SelveTor.Tests
 			Assert.IsType<MoveDataActivity> (Host.CurrentActivity);
 		}
 
-		[Theory] // J23: a scanned barcode shows the product with its picture, without one, or the not-found message
+		[Theory] // A scanned barcode shows the product with its picture, without one, or the not-found message
 		[InlineData ("6260000000101", typeof (PriceCheckerPictureBase), "txtProductName", "پيتزا مخصوص")]
 		[InlineData ("6260000000102", typeof (PriceCheckerSimpleBase), "txtProductName", "پيتزا مارگاريتا")]
 		[InlineData ("6260000009999", typeof (SplashPriceChecker), "txtHelp", "کالای با بارکد مورد نظر یافت نشد")]
@@ -185,7 +185,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J25: the first table screen of a process asks the server; its refusal shows a dialog that cannot be closed, then the app closes
+		[Fact] // The first table screen of a process asks the server; its refusal shows a dialog that cannot be closed, then the app closes
 		public void RefusedActivationCheckClosesTheApp ()
 		{
 			App.Login ();
@@ -200,7 +200,7 @@ namespace SelveTor.Tests
 			Assert.True (Params.Check_Active_Device);
 		}
 
-		[Fact] // J27: deactivating this device asks first and closes the app when the server accepts
+		[Fact] // Deactivating this device asks first and closes the app when the server accepts
 		public void DeactivateClosesTheApp ()
 		{
 			App.Login ();

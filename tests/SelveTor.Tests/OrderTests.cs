@@ -13,11 +13,11 @@ namespace SelveTor.Tests
 {
 	using Host = AndroidHost.Host;
 
-	// J5-J12: home menu, table board, taking an order, extras, review, customer, bill and save.
+	// Home menu, table board, taking an order, extras, review, customer, bill and save.
 	// Data: tables 4, 6 (reserved), 7, 8; products 101, 102, 201, 301, 302; customers 1001-1004.
 	public class OrderTests
 	{
-		[Fact] // J5: back and Exit ask first; "no" stays home, "yes" closes the whole app
+		[Fact] // Back and Exit ask first; "no" stays home, "yes" closes the whole app
 		public void ExitAsksThenClosesTheApp ()
 		{
 			App.Login ();
@@ -31,7 +31,7 @@ namespace SelveTor.Tests
 			Assert.True (Host.WaitFor (() => Host.CurrentActivity == null));
 		}
 
-		[Fact] // J6: the board shows the server's orders on the hall's tables; the status filter follows them
+		[Fact] // The board shows the server's orders on the hall's tables; the status filter follows them
 		public void TableBoardShowsTheServersOrders ()
 		{
 			Board (0);
@@ -54,7 +54,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("تراس 1", Tables () [0]);
 		}
 
-		[Fact] // J7: a reserved table asks first; no or back leaves the board free for another tap, yes opens the order anyway
+		[Fact] // A reserved table asks first; no or back leaves the board free for another tap, yes opens the order anyway
 		public void ReservedTableAsksFirst ()
 		{
 			Board (0);
@@ -74,7 +74,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("میز 6", App.Text ("txtTableInfo"));
 		}
 
-		[Fact] // J7-J8: a free table opens an empty order; group buttons, + / −, a typed quantity and a name search keep the running count
+		[Fact] // A free table opens an empty order; group buttons, + / −, a typed quantity and a name search keep the running count
 		public void PickingProductsKeepsTheRunningCount ()
 		{
 			OpenTable (0, 3);
@@ -102,7 +102,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("155,000", App.Text ("txtTotalPrice"));
 		}
 
-		[Fact] // J8 (ACL45): a typed quantity above the stock on the server is refused, for a new line and for one on the order
+		[Fact] // With right 45, a typed quantity above the stock on the server is refused, for a new line and for one on the order
 		public void QuantityAboveTheStockIsRefused ()
 		{
 			OpenTable (0, 3);
@@ -126,7 +126,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("1", App.Text ("txtSelectCount"));
 		}
 
-		[Theory] // J8: the camera scan adds the product of the barcode; no picture = cancelled
+		[Theory] // The camera scan adds the product of the barcode; no picture = cancelled
 		[InlineData (true)]
 		[InlineData (false)]
 		public void CameraScanAddsItsProduct (bool picture)
@@ -147,7 +147,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J9: extras picked on a menu row are priced per unit of the line in the order total and its row, and all go to the kitchen comment
+		[Fact] // Extras picked on a menu row are priced per unit of the line in the order total and its row, and all go to the kitchen comment
 		public void ExtrasFeedTheTotal ()
 		{
 			OpenTable (0, 3);
@@ -167,7 +167,7 @@ namespace SelveTor.Tests
 			Assert.Equal (" (+)قارچ اضافه* 2 (+)پنیر اضافه* 1", Host.Ui (() => FactorsOperations.FillProductNameAndProDuctCustomName ("101", Host.CurrentActivity)));
 		}
 
-		[Fact] // J10: the review screen edits lines (+, −, quantity, delete after asking) and the total follows
+		[Fact] // The review screen edits lines (+, −, quantity, delete after asking) and the total follows
 		public void ReviewEditsTheLines ()
 		{
 			OpenTable (0, 3);
@@ -194,7 +194,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("3", RowText ("lvList", 0, "text_factors_itemCount"));
 		}
 
-		[Fact] // J11a: a mobile with several customers lists them to pick; a name with one fills the box and the bill takes the customer's discount
+		[Fact] // A mobile with several customers lists them to pick; a name with one fills the box and the bill takes the customer's discount
 		public void CustomerSearchByMobileOrName ()
 		{
 			Review ();
@@ -214,7 +214,7 @@ namespace SelveTor.Tests
 			Assert.Equal ("16,000 ریال", App.Text ("txtDiscountAmount"));
 		}
 
-		[Fact] // J11b: an unknown mobile registers a new customer on the server
+		[Fact] // An unknown mobile registers a new customer on the server
 		public void NewCustomerIsRegisteredByPhone ()
 		{
 			Review ();
@@ -229,7 +229,7 @@ namespace SelveTor.Tests
 			Assert.Equal (Params.CustomerId, Assert.Single (found).CustomerId);
 		}
 
-		[Theory] // J11b: a known mobile fills the form (one match) or asks which customer (several); the customer is saved
+		[Theory] // A known mobile fills the form (one match) or asks which customer (several); the customer is saved
 		[InlineData ("09121234567", "علی رضایی", "1001")]
 		[InlineData ("09127654321", null, "1004")]
 		public void KnownPhoneFillsTheForm (string mobile, string name, string id)
@@ -249,7 +249,7 @@ namespace SelveTor.Tests
 			Assert.Equal (id, Params.CustomerId);
 		}
 
-		[Fact] // J12: the bill adds service, a discount code (not an expired one, and once only) and how the customer came; save sends it with its extras and busies the table
+		[Fact] // The bill adds service, a discount code (not an expired one, and once only) and how the customer came; save sends it with its extras and busies the table
 		public void SavingTheBillSendsTheOrder ()
 		{
 			OpenTable (1, 1);
@@ -300,7 +300,7 @@ namespace SelveTor.Tests
 
 		// ---- helpers ----
 
-		[Fact] // J12: paid by card at order time (Sadad): saved with the card payment, printed, and the bill closes on the printer's answer
+		[Fact] // Paid by card at order time (Sadad): saved with the card payment, printed, and the bill closes on the printer's answer
 		public void CardAtOrderTimeSavesPaysAndPrints ()
 		{
 			App.Login ();

@@ -10,7 +10,7 @@ namespace SelveTor.Tests
 {
 	using Host = AndroidHost.Host;
 
-	// J13-J17, J19 on the hall board. Data: factor 1 (#1001, unpaid, table 2); tables 1 and 5; orders of products 201/401
+	// Payments, edits and table moves on the hall board. Data: factor 1 (#1001, unpaid, table 2); tables 1 and 5; orders of products 201/401
 	// are put on a table through the server proxy's Save_Factor (as another terminal would, with the product's name, which
 	// the receipt prints), a precondition only.
 	public class PaymentTests
@@ -87,7 +87,7 @@ namespace SelveTor.Tests
 			App.Tap ("btnDialogOK");
 		}
 
-		[Fact] // J13, J14: a busy table opens the operations of its factor; "items" lists the factor's lines (of the one chosen
+		[Fact] // A busy table opens the operations of its factor; "items" lists the factor's lines (of the one chosen
 		       // when the table has two), and a new factor after that starts empty, without the viewed factor's discount
 		public void BusyTableShowsItsFactorItems ()
 		{
@@ -125,7 +125,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J15: editing re-opens the factor on the order screen with its lines (back, or saving it, closes it again on the server)
+		[Fact] // Editing re-opens the factor on the order screen with its lines (back, or saving it, closes it again on the server)
 		public void EditOpensTheFactorWithItsLines ()
 		{
 			App.Login ();
@@ -152,7 +152,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J16: a lower amount asks first, a higher one is refused; the exact remainder in cash is saved and the table turns settled,
+		[Fact] // A lower amount asks first, a higher one is refused; the exact remainder in cash is saved and the table turns settled,
 		       // after which the factor can no longer be edited
 		public void CashSettlesTheFactor ()
 		{
@@ -196,7 +196,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J13, J16: with two open factors on a table the payment asks which; one cash amount settles both, split between them
+		[Fact] // With two open factors on a table the payment asks which; one cash amount settles both, split between them
 		public void TwoFactorsAreSettledTogether ()
 		{
 			App.Login ();
@@ -220,7 +220,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Theory] // J17: the remainder by card goes to the app of the terminal set up, and is saved with its model and terminal id
+		[Theory] // The remainder by card goes to the app of the terminal set up, and is saved with its model and terminal id
 		[InlineData (1, "FanAva", "21000123")]
 		[InlineData (2, "Novin", "21000123")]
 		[InlineData (3, "Negin", "21000123")]
@@ -254,7 +254,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J17: a declined card saves nothing and leaves the payment screen open for another try
+		[Fact] // A declined card saves nothing and leaves the payment screen open for another try
 		public void DeclinedCardSavesNothing ()
 		{
 			App.Login ();
@@ -276,7 +276,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J19: change table moves the factor; the old table turns free
+		[Fact] // Change table moves the factor; the old table turns free
 		public void ChangeTableMovesTheFactor ()
 		{
 			App.Login ();
@@ -293,7 +293,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J19: two factors of a table, chosen in the list, are assigned to another table at once
+		[Fact] // Two factors of a table, chosen in the list, are assigned to another table at once
 		public void TwoFactorsAreAssignedToAnotherTable ()
 		{
 			App.Login ();
@@ -313,7 +313,7 @@ namespace SelveTor.Tests
 			}
 		}
 
-		[Fact] // J19: the customers of a settled factor leave the table, which turns free
+		[Fact] // The customers of a settled factor leave the table, which turns free
 		public void LeaveTableFreesIt ()
 		{
 			App.Login ();

@@ -83,7 +83,7 @@ namespace SelveTor.Tests
 			SetPosType (0, !(Host.CurrentActivity is Home.HomeActivity));
 		}
 
-		[Theory] // J26 + J18: the terminal type chosen in the settings takes the reprint to that terminal's printer
+		[Theory] // The terminal type chosen in the settings takes the reprint to that terminal's printer
 		[InlineData (1, "fanava")]
 		[InlineData (2, "novin")]
 		[InlineData (3, "negin")]
@@ -107,7 +107,7 @@ namespace SelveTor.Tests
 			Printed (printer, () => App.Tap ("BtnRePrint"));
 		}
 
-		[Fact] // J18: without a card terminal type the reprint only says where to set it
+		[Fact] // Without a card terminal type the reprint only says where to set it
 		public void ReprintAsksForThePosTypeFirst ()
 		{
 			SetPosType (0);
@@ -117,7 +117,7 @@ namespace SelveTor.Tests
 			Assert.Contains ("ابتدا نوع کارتخوان اندرویدی را مشخص کنید", App.Text ("caption"));
 		}
 
-		[Fact] // J18: at a table with several factors the reprint asks which one
+		[Fact] // At a table with several factors the reprint asks which one
 		public void ReprintAtATableWithSeveralFactorsAsksWhichOne ()
 		{
 			SetPosType (9);
@@ -131,7 +131,7 @@ namespace SelveTor.Tests
 			Printed ("novinp3", () => App.Run ("pick", "FactorList 0"));
 		}
 
-		[Theory] // J24 + J18 type 0: the Bluetooth printer set up in the settings is connected at the next login and prints the saved factor
+		[Theory] // With terminal type 0 the Bluetooth printer set up in the settings is connected at the next login and prints the saved factor
 		[InlineData (0, ".txt")]
 		[InlineData (1, ".png")]
 		public void BluetoothPrinterPrintsTheSavedFactor (int printType, string kind)
@@ -153,7 +153,7 @@ namespace SelveTor.Tests
 				Assert.Matches ("شماره فاکتور: \\d+\\n(.|\\n)*" + item, File.ReadAllText (file)); // the factor number, then the item ordered
 		}
 
-		[Fact] // J26: Novin's accounts come from the terminal app and are saved only when the shares total 100
+		[Fact] // Novin's accounts come from the terminal app and are saved only when the shares total 100
 		public void NovinAccountSharesMustTotal100 ()
 		{
 			App.Login ();

@@ -11,7 +11,7 @@ namespace SelveTor.Tests
 
 	public class StartTests
 	{
-		[Fact] // J1: first start asks for the web service address, tests the connection and downloads the settings
+		[Fact] // First start asks for the web service address, tests the connection and downloads the settings
 		public void FirstStartSavesTheAddressAndLoadsUsers ()
 		{
 			App.Restart ();
@@ -25,7 +25,7 @@ namespace SelveTor.Tests
 			Assert.True (Host.WaitFor (() => App.View<Spinner> ("Sp_Users").Count == 2));
 		}
 
-		[Fact] // J2-J4: the stand-in server refuses every licence, so the PIN never gets past the activation check
+		[Fact] // The stand-in server refuses every licence, so the PIN never gets past the activation check
 		public void LoginIsRefusedWhileTheAppIsNotActivated ()
 		{
 			App.Restart ();
@@ -42,7 +42,7 @@ namespace SelveTor.Tests
 			Assert.IsType<LoginActivity> (Host.CurrentActivity);
 		}
 
-		[Fact] // J4: a wrong PIN is refused, the right one opens the home screen with the user's rights and the menu
+		[Fact] // A wrong PIN is refused, the right one opens the home screen with the user's rights and the menu
 		public void LoginWithPinOpensHome ()
 		{
 			App.Restart ();
