@@ -1053,7 +1053,7 @@ namespace SelveTor
                                 return; // ===>
                             }
 
-                            sdkManager.Purchase(this, "100", PayAmountByPos, new MyPaymentCallback2(this));
+                            sdkManager.Purchase(this, "100", PayAmountByPos, new MyFactorPaymentCallback(this));
                         }
                         catch (Exception ex)
                         {

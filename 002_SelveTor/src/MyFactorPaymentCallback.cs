@@ -30,13 +30,13 @@ namespace SelveTor
     /// Receives card-payment results from the terminal SDK and reports each outcome to the user
     /// with a toast.
     /// </summary>
-    public class MyPaymentCallback2 : Java.Lang.Object, IPaymentCallback
+    public class MyFactorPaymentCallback : Java.Lang.Object, IPaymentCallback
     {
-        public MyPaymentCallback2(FactorPaymentActivity BillInstance)
+        public MyFactorPaymentCallback(FactorPaymentActivity PaymentInstance)
         {
             // Stores the payment screen globally so the success handler can save the payment and
             // close it, and clears the bill screen so only this screen handles the result.
-            Params.MyFactorPayment = BillInstance;
+            Params.MyFactorPayment = PaymentInstance;
             Params.MyBill = null;
         }
 
@@ -60,21 +60,21 @@ namespace SelveTor
 
             }
             
-            string aaa = "پرداخت با موفقیت انجام شد.\r\n";
+            string msg = "پرداخت با موفقیت انجام شد.\r\n";
 
-            aaa += "کد پیگیری: " + rrn;
+            msg += "کد پیگیری: " + rrn;
             // The payment screen closes only if saving succeeds, so a failed save leaves it open.
             // A null payment screen throws here, even though the previous call guards for it.
             if (Params.MyFactorPayment.Save_Payments()) Params.MyFactorPayment.CloseActivity();
             
-            Toast.MakeText(Application.Context, aaa, ToastLength.Long).Show();
+            Toast.MakeText(Application.Context, msg, ToastLength.Long).Show();
         }
 
         public void OnPaymentFailed(int errorCode, string errorDescription, string terminalNo, string merchantId, string posSerial, string reserveNumber, string traceNumber,
             string rrn, string refrence, string amount, string txnDate, string txnTime, string maskedPan)
         {
-            string aaa = "پرداخت با خطا مواجه شد.\r\nلطفا مجددا تلاش کنید ...\r\nکد خطای دریافتی: " + errorCode;
-            Toast.MakeText(Application.Context, aaa, ToastLength.Long).Show();
+            string msg = "پرداخت با خطا مواجه شد.\r\nلطفا مجددا تلاش کنید ...\r\nکد خطای دریافتی: " + errorCode;
+            Toast.MakeText(Application.Context, msg, ToastLength.Long).Show();
         }
 
         public void OnPaymentCancelled(string reserveNumber, string maskedPan)
