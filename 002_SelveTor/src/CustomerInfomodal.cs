@@ -215,9 +215,9 @@ namespace SelveTor
             {
                 string SortedMobile = txtMobile.Text;
                 string[] SelectedNumbers = SelectedCustomerPhone.Split(new[] { "-" }, StringSplitOptions.None);
-                foreach (string vali in SelectedNumbers)
+                foreach (string number in SelectedNumbers)
                 {
-                    if (!string.IsNullOrEmpty(vali) && vali.Contains(SortedMobile)) txtMobile.Text = PublicFuncs.Fixed_Mobiles(vali);
+                    if (!string.IsNullOrEmpty(number) && number.Contains(SortedMobile)) txtMobile.Text = PublicFuncs.Fixed_Mobiles(number);
                 }
             }
             catch { }

@@ -150,14 +150,14 @@ namespace SelveTor
                 txtCoupon.FocusChange += TxtCoupon_FocusChange;
 
                 var cash = txtCash as Android.Widget.EditText;
-                var renu = txtPOS as Android.Widget.EditText;
+                var pos = txtPOS as Android.Widget.EditText;
                 var deposit = txtDepositAccount as Android.Widget.EditText;
                 var personal = txtPersonalAccount as Android.Widget.EditText;
                 var coupon = txtCoupon as Android.Widget.EditText;
                 var club = txtCustomerClub as Android.Widget.EditText;
 
                 if (cash != null) cash.SetRawInputType(Android.Text.InputTypes.ClassNumber);
-                if (renu != null) renu.SetRawInputType(Android.Text.InputTypes.ClassNumber);
+                if (pos != null) pos.SetRawInputType(Android.Text.InputTypes.ClassNumber);
                 if (deposit != null) deposit.SetRawInputType(Android.Text.InputTypes.ClassNumber);
                 if (personal != null) personal.SetRawInputType(Android.Text.InputTypes.ClassNumber);
                 if (coupon != null) coupon.SetRawInputType(Android.Text.InputTypes.ClassNumber);
@@ -170,10 +170,10 @@ namespace SelveTor
                     cash.AddTextChangedListener(_wCash);
                 }
 
-                if (renu != null)
+                if (pos != null)
                 {
-                    _wPos = new NumberTextWatcher(renu, true);
-                    renu.AddTextChangedListener(_wPos);
+                    _wPos = new NumberTextWatcher(pos, true);
+                    pos.AddTextChangedListener(_wPos);
                 }
 
                 if (deposit != null)

@@ -348,30 +348,30 @@ namespace SelveTor
                 }
 
                 Search = PublicFuncs.Convert_Text_ToArabic(Search);
-                var pmangs = Classes.MyService.WebServiceInstance.productsManagements(Search, Barcode);
+                var products = Classes.MyService.WebServiceInstance.productsManagements(Search, Barcode);
 
                 list = new List<ProvidersProductsManagement>();
-                for (int i = 0; i < pmangs.Length; i++)
+                for (int i = 0; i < products.Length; i++)
                 {
                     ProvidersProductsManagement providersPM = new ProvidersProductsManagement()
                     {
-                        ProductId = pmangs[i].ProductId.ToString(),
-                        DisAmount = pmangs[i].DisAmount.ToString(),
-                        DiscountPrecent = (float)pmangs[i].DiscountPrecent,
-                        FinalPrice = pmangs[i].FinalPrice.ToString(),
-                        ProductName = pmangs[i].ProductName.ToString(),
-                        RemainCount = pmangs[i].RemainCount.ToString(),
-                        SellPrice = pmangs[i].SellPrice.ToString(),
-                        WithDiscount = pmangs[i].WithDiscount,
-                        SellPrice2 = pmangs[i].SellPrice2,
-                        ProductUnit = pmangs[i].ProductUnit.ToString(),
-                        ProductName2 = pmangs[i].ProductName2.ToString(),
-                        ProductGroupId = pmangs[i].ProductGroupId.ToString(),
-                        Barcode = pmangs[i].Barcode.ToString(),
-                        PersianCreatedDate = pmangs[i].PersianCreatedDate.ToString(),
-                        PersianExpireDate = pmangs[i].PersianExpireDate.ToString(),
-                        ProductComment = pmangs[i].ProductComment.ToString(),
-                        ProductGroup = pmangs[i].ProductGroup.ToString()
+                        ProductId = products[i].ProductId.ToString(),
+                        DisAmount = products[i].DisAmount.ToString(),
+                        DiscountPrecent = (float)products[i].DiscountPrecent,
+                        FinalPrice = products[i].FinalPrice.ToString(),
+                        ProductName = products[i].ProductName.ToString(),
+                        RemainCount = products[i].RemainCount.ToString(),
+                        SellPrice = products[i].SellPrice.ToString(),
+                        WithDiscount = products[i].WithDiscount,
+                        SellPrice2 = products[i].SellPrice2,
+                        ProductUnit = products[i].ProductUnit.ToString(),
+                        ProductName2 = products[i].ProductName2.ToString(),
+                        ProductGroupId = products[i].ProductGroupId.ToString(),
+                        Barcode = products[i].Barcode.ToString(),
+                        PersianCreatedDate = products[i].PersianCreatedDate.ToString(),
+                        PersianExpireDate = products[i].PersianExpireDate.ToString(),
+                        ProductComment = products[i].ProductComment.ToString(),
+                        ProductGroup = products[i].ProductGroup.ToString()
                     };
                     list.Add(providersPM);
                 }

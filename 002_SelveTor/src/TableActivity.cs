@@ -409,7 +409,7 @@ namespace SelveTor
 				// Counts open invoices per table id, keyed by string. For example, factors with
 				// TableId "5", "5" and "7" give {"5": 2, "7": 1}. A null result from the server
 				// gives an empty map.
-				var grpLent = (tableFactors ?? Array.Empty<TableFactors>()).GroupBy(f => f.TableId).ToDictionary(g => g.Key, g => g.Count());
+				var invoiceCountByTable = (tableFactors ?? Array.Empty<TableFactors>()).GroupBy(f => f.TableId).ToDictionary(g => g.Key, g => g.Count());
 				string ErrorInfo = "";
 				if (!Check_UserAccessLevel((int)AccessLevel.FourSeparatedHall_TablesAndTakeawayAndDelivery, false))
 				{
@@ -472,7 +472,7 @@ namespace SelveTor
 
 						var TableInvoiceCount = 0;
 						// Tables that have no open invoice keep a count of 0.
-						if (grpLent != null && grpLent.TryGetValue(item["Id"].ToString(), out var tempValue))
+						if (invoiceCountByTable != null && invoiceCountByTable.TryGetValue(item["Id"].ToString(), out var tempValue))
 							TableInvoiceCount = tempValue;
 						Item.TableInvoiceCount = TableInvoiceCount;
 						item["TableInvoiceCount"] = TableInvoiceCount;

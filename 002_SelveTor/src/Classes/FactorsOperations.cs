@@ -985,10 +985,10 @@ namespace SelveTor.Classes
         private static void BindPasargadService(Context context)
         {
             PasargadPrinter printer = new PasargadPrinter();
-            string parna_third_concreteService = "com.fanap.androidpos.thirdparty.BitmapPrintService";
+            string bitmapPrintService = "com.fanap.androidpos.thirdparty.BitmapPrintService";
 
             var intent = new Intent()
-                .SetComponent(new ComponentName("com.fanap.androidpos", parna_third_concreteService));
+                .SetComponent(new ComponentName("com.fanap.androidpos", bitmapPrintService));
 
             // AutoCreate starts the service if it is not running. The connection object receives
             // the binder once it connects.

@@ -1522,10 +1522,10 @@ namespace SelveTor.Classes
 
                     // When the demo list is empty the flag stays -1, so -1 is returned with no
                     // message.
-                    int ISFalg = -1;
+                    int foundFlag = -1;
                     for (int i = 0; i < ProductsFunc.itemsDemos.Count; i++)
                     {
-                        ISFalg = 0;
+                        foundFlag = 0;
                         if (ProductsFunc.itemsDemos[i].Barcode == ProductsBarcode)
                         {
                             Params.infoProducts = new DataItems.PriceCheckerGetInfoProducts();
@@ -1541,12 +1541,12 @@ namespace SelveTor.Classes
                             Result = ProductsFunc.itemsDemos[i].ImageData == 0 ? 0 : 1;
 
                             Params.infoProducts.Barcode = ProductsBarcode;
-                            ISFalg = 1;
+                            foundFlag = 1;
                             break;
                         }
                     }
 
-                    if (ISFalg == 0)
+                    if (foundFlag == 0)
                     {
                         ResultExeption = "کالای با بارکد مورد نظر یافت نشد";
                     }
