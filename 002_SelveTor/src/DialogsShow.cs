@@ -96,7 +96,7 @@ namespace SelveTor
 			new Handler().PostDelayed(() =>
 			{
 				var inputMethodManager = (Android.Views.InputMethods.InputMethodManager)activity.GetSystemService(Context.InputMethodService);
-				inputMethodManager.ShowSoftInput((View)view, Android.Views.InputMethods.ShowFlags.Forced);
+				inputMethodManager.ShowSoftInput(view, Android.Views.InputMethods.ShowFlags.Forced);
 				inputMethodManager.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
 			}, 300);
 		}

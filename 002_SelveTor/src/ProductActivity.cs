@@ -164,7 +164,7 @@ namespace SelveTor
             catch (Exception ex)
             {
                 SelveTor.Classes.ErrorLog.SaveErrorLogOnServer(ex.Message, "ProductActivity in OnCreate",
-                    (Activity)this, ex);
+                    this, ex);
             }
 
         }

@@ -392,7 +392,7 @@ namespace SelveTor
                     if (SellPrice == 0) { txtDiscountPercent.Text = "0"; return; }
                     // The percent is derived from the amount. For example, 15,000 off 120,000
                     // gives 12.5.
-                    discountPercent = ((float)optionally / SellPrice) * 100;
+                    discountPercent = (optionally / SellPrice) * 100;
                     try { float.Parse(discountPercent.ToString()); }
                     catch { txtDiscountAmount.Text = "0"; discountPercent = 0; }
                     SetPercentTextUnfiltered(discountPercent.ToString(CultureInfo.InvariantCulture));

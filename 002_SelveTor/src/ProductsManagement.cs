@@ -357,7 +357,7 @@ namespace SelveTor
                     {
                         ProductId = products[i].ProductId.ToString(),
                         DisAmount = products[i].DisAmount.ToString(),
-                        DiscountPrecent = (float)products[i].DiscountPrecent,
+                        DiscountPrecent = products[i].DiscountPrecent,
                         FinalPrice = products[i].FinalPrice.ToString(),
                         ProductName = products[i].ProductName.ToString(),
                         RemainCount = products[i].RemainCount.ToString(),

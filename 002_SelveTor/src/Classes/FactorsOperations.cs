@@ -148,7 +148,7 @@ namespace SelveTor.Classes
             AmountParams.SellDiscountPrecent = 0;
             AmountParams.SellDiscountAmount = 0;
             AmountParams.FactorPayAmount = Convert.ToInt64(FactorInfo[0].PayAmounts);
-            AmountParams.TaxPrecent = (float)(float)FactorInfo[0].TaxPrecent;
+            AmountParams.TaxPrecent = (float)FactorInfo[0].TaxPrecent;
             AmountParams.DiscountPrecentForItems = Convert.ToDecimal(FactorInfo[0].DiscountPrecentForItems);
             AmountParams.RoundDiscountAmount = Convert.ToDecimal(FactorInfo[0].RoundDiscountAmount);
             // Header-only mode, used by ChangeTable, returns before any item data is loaded.
@@ -265,7 +265,7 @@ namespace SelveTor.Classes
                         string a = items[i].Count.ToString();
                         // Price times count goes through the count's string form. For example,
                         // Price 1000 and Count 2 give 2000.
-                        price = (Int64)Convert.ToInt64(items[i].Price) * decimal.Parse(a);
+                        price = Convert.ToInt64(items[i].Price) * decimal.Parse(a);
 
                         if (items[i].DiscountPrecent != 0)
                             Discount = (decimal)items[i].DiscountPrecent;
