@@ -132,8 +132,7 @@ namespace SelveTor
                 string mblNo = "";
                 string name = "";
                 // Exactly one of mblNo and name is filled; the other is sent as an empty string.
-                SearchType st = 0; st = DetectSearchType(input);
-                if (st == SearchType.Mobile)
+                if (DetectSearchType(input) == SearchType.Mobile)
                 {
                     mblNo = PublicFuncs.Fixed_Mobiles(input);
                 }

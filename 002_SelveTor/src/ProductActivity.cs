@@ -365,7 +365,6 @@ namespace SelveTor
                 if (g != null) Fill_GroupProducts(g, "");
                 return;
             }
-            int i = drpProductSearchType.SelectedItemPosition;
             // The spinner position is cast directly to ProductSearchType, so the spinner entries
             // must stay in the enum's order: 0 name, 1 code, 2 price, 3 barcode.
             PerformSearch((ProductSearchType)drpProductSearchType.SelectedItemPosition, searchText);

@@ -656,8 +656,7 @@ namespace SelveTor
 				case (int)Classes.Params.AndroidPosAppType.SamanKish:
 					Intent intentk = new Intent();
 					intentk.SetClassName("ir.sep.android.smartpos", "ir.sep.android.Service.Proxy");
-					var samanKishPos = new SamanKish.SamanKish();
-					var connected = BindService(intentk, samanKishPos, Bind.AutoCreate);
+					BindService(intentk, new SamanKish.SamanKish(), Bind.AutoCreate);
 					break;
 				case (int)Classes.Params.AndroidPosAppType.AsanPardakhtPos:
 					var asanpardakhtpos = new AsanPardakht.PosServiceProvider(Application.Context);

@@ -1006,12 +1006,7 @@ namespace SelveTor.Classes
         public static bool IsPosAndroidDevice()
         {
             // The check is case-insensitive and matches anywhere in the model name.
-            string Model = global::Android.OS.Build.Model.ToLowerInvariant();
-            if (Model.Contains("posandroid"))
-            {
-                return true;
-            }
-            return false;
+            return global::Android.OS.Build.Model.ToLowerInvariant().Contains("posandroid");
         }
 
         /// <summary>

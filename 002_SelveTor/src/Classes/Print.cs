@@ -289,8 +289,7 @@ namespace SelveTor.Classes
                     return null;
                 }
 
-                Bitmap newFactorImageBitmap = Bitmap.CreateScaledBitmap(FactorImageBitmap, 384, FactorImageBitmap.Height, false);
-                return newFactorImageBitmap;
+                return Bitmap.CreateScaledBitmap(FactorImageBitmap, 384, FactorImageBitmap.Height, false);
             }
         }
 

@@ -2065,9 +2065,7 @@ namespace SelveTor.Classes
                 versionName = "1.0.0"
             };
 
-            var text = JsonConvert.SerializeObject(data);
-
-            return text;
+            return JsonConvert.SerializeObject(data);
         }
 
 

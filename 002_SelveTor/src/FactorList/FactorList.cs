@@ -355,8 +355,7 @@ namespace SelveTor.FactorList
 
             var by = GetSearchBy();
 
-            var _hintText = drpSearchType.SelectedItem?.ToString() ?? "جستجو";
-            txtFactorNumber.Hint = _hintText;
+            txtFactorNumber.Hint = drpSearchType.SelectedItem?.ToString() ?? "جستجو";
             // The text is cleared because a keyword typed for one field would not fit the input
             // rules of another.
             txtFactorNumber.Text = "";
@@ -742,9 +741,7 @@ namespace SelveTor.FactorList
                 return;
             }
 
-            bool result = await FactorsOperations.AssignFactorsToTabel(this, this);
-
-            if (result == true)
+            if (await FactorsOperations.AssignFactorsToTabel(this, this))
             {
                 // The list is reloaded one second after a successful assignment, then fetched
                 // again from the service.

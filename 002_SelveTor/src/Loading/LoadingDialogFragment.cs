@@ -14,8 +14,7 @@ namespace SelveTor.Loading
 
         public static LoadingDialogFragment NewInstance(string message = "لطفاً صبر کنید...")
         {
-            var f = new LoadingDialogFragment { _message = message };
-            return f;
+            return new LoadingDialogFragment { _message = message };
         }
 
         public override void OnCreate(Bundle savedInstanceState)
