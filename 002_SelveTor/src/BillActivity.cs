@@ -268,7 +268,7 @@ namespace SelveTor
 
             // Without a terminal app the card is read by a separate device, so the order is saved
             // at once.
-            if (Params.UsedAndroidPos_Type == 0)
+            if (Params.UsedAndroidPos_Type == Android_PosType.None)
             {
                 if (Save_Final_Factor())
                     Close_AfterSave(PrintFactor);

@@ -390,7 +390,7 @@ namespace SelveTor
 
         private void BtnChangeTable_Click(object sender, EventArgs e)
         {
-            if (!PublicFuncs.Check_UserAccessLevel(2, true))
+            if (!PublicFuncs.Check_UserAccessLevel((int)Params.AccessLevel.Change_FactorTable, true))
                 return;
 
             var checkTableInvoiceAfterSelect =

@@ -1030,7 +1030,7 @@ namespace SelveTor
                 }
 
                 //---------
-                if (Params.UsedAndroidPos_Type == 0 || PayAmountByPos == "0")
+                if (Params.UsedAndroidPos_Type == Android_PosType.None || PayAmountByPos == "0")
                 {
                     if (Save_Payments())
                         CloseActivity();
@@ -1409,7 +1409,7 @@ namespace SelveTor
                 // This returns only when there are no rows and no terminal is configured. In every
                 // other case the indexer below assumes at least one row, and the surrounding catch
                 // absorbs a null or empty array.
-                if (DP_DataPayments == null && Params.UsedAndroidPos_Type == 0) return;
+                if (DP_DataPayments == null && Params.UsedAndroidPos_Type == Android_PosType.None) return;
 
                 string Model = "";
 

@@ -221,23 +221,22 @@ namespace SelveTor
 					if (Check_UserAccessLevel((int)AccessLevel.FourSeparatedHall_TablesAndTakeawayAndDelivery, false))
 						Params.FactorType = Item.Id.ToString();
 
-					int FactorStatus = 0;
+					int FactorStatus = (int)TableStatus.Empty;
 					string FactorId = "0";
 					string FactorNumber = "0";
 					// In the normal hall mode a table shown as free may already have an invoice
 					// opened from another device. The server is asked again, and if it reports an
 					// invoice the grid is refreshed and the table is treated as open (status 1).
-					if (Item.Status == 0 && !Check_UserAccessLevel((int)AccessLevel.FourSeparatedHall_TablesAndTakeawayAndDelivery, false))
+					if (Item.Status == (int)TableStatus.Empty && !Check_UserAccessLevel((int)AccessLevel.FourSeparatedHall_TablesAndTakeawayAndDelivery, false))
 					{
 
-						var CheckTable = new CheckTableInvoiceAfterSelect();
-						CheckTable = MyService.WebServiceInstance.Check_Table_AfterSelect_InAndroid(Item.Id.ToString());
+						var CheckTable = MyService.WebServiceInstance.Check_Table_AfterSelect_InAndroid(Item.Id.ToString());
 						if (CheckTable != null)
 						{
 							FactorId = CheckTable.FactorId;
 							FactorNumber = CheckTable.FactorNumber;
 							SwipeRefreshLayout_Refresh(null, null);
-							FactorStatus = 1;
+							FactorStatus = (int)TableStatus.ThereIsFactor;
 							Toast.MakeText(this, "کاربر محترم، میز انتخاب شده دارای فاکتور تسویه نشده می باشد.", ToastLength.Long).Show();
 						}
 					}
@@ -248,7 +247,7 @@ namespace SelveTor
 						FactorNumber = Item.FactorNumber;
 					}
 
-					if (FactorStatus != 0)
+					if (FactorStatus != (int)TableStatus.Empty)
 					{
 						// This copies the local FactorId into the field of the same name, so the
 						// activity keeps the id of the invoice being acted on.
@@ -489,22 +488,22 @@ namespace SelveTor
 						}
 						else if (Table_Type == 1)
 						{
-							if (Item.Status == 0)
+							if (Item.Status == (int)TableStatus.Empty)
 								lstHallTables.Add(Item);
 						}
 						else if (Table_Type == 2)
 						{
-							if (Item.Status == 1 || Item.Status == 2)
+							if (Item.Status == (int)TableStatus.ThereIsFactor || Item.Status == (int)TableStatus.IsBusy)
 								lstHallTables.Add(Item);
 						}
 						else if (Table_Type == 3)
 						{
-							if (Item.Status == 1)
+							if (Item.Status == (int)TableStatus.ThereIsFactor)
 								lstHallTables.Add(Item);
 						}
 						else if (Table_Type == 4)
 						{
-							if (Item.Status == 2)
+							if (Item.Status == (int)TableStatus.IsBusy)
 								lstHallTables.Add(Item);
 						}
 						#endregion

@@ -1755,9 +1755,9 @@ namespace SelveTor.Classes
 
             if (Check_UserAccessLevel(42, false))
             {
-                if (Params.StartActivityAs == 0)
+                if (Params.StartActivityAs == (int)Params.StartAs.TableActivity)
                     _intent = new Intent(Application.Context, typeof(TableActivity));
-                else if (Params.StartActivityAs == 1)
+                else if (Params.StartActivityAs == (int)Params.StartActivityModes.FactorsListToTable)
                     _intent = new Intent(Application.Context, typeof(SelveTor.Home.HomeActivity));
             }
             else
@@ -1774,7 +1774,7 @@ namespace SelveTor.Classes
         /// </summary>
         public static void Read_FanAvaSettings()
         {
-            Params.UsedAndroidPos_Type = 0;
+            Params.UsedAndroidPos_Type = Android_PosType.None;
             Params.UsedAndroidPos_Receipt = 1;
             string error = "";
             try

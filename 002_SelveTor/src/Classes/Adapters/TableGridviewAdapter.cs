@@ -72,7 +72,7 @@ namespace SelveTor.Classes.Adapters
 
             switch (item.Status)
             {
-                case 1:
+                case (int)PublicFuncs.TableStatus.ThereIsFactor:
                     layTable.SetBackgroundColor(Android.Graphics.Color.Red);
                     mainIconImg.Visibility = ViewStates.Invisible;
                     DateTimeTxt.Visibility = ViewStates.Visible;
@@ -83,7 +83,7 @@ namespace SelveTor.Classes.Adapters
                         FontHelper.SetDynamicFontSize(DateTimeTxt, context, 14);
                     }
                     break;
-                case 2:
+                case (int)PublicFuncs.TableStatus.IsBusy:
                     layTable.SetBackgroundColor(Android.Graphics.Color.Orange);
                     break;
                 default:
@@ -93,7 +93,7 @@ namespace SelveTor.Classes.Adapters
 
             // The customer name is shown only for a busy table with exactly one invoice; with
             // more, the invoice count replaces it below.
-            if (((item.Status == 1) || (item.Status == 2)) && (lstList[position].TableInvoiceCount == 1))
+            if (((item.Status == (int)PublicFuncs.TableStatus.ThereIsFactor) || (item.Status == (int)PublicFuncs.TableStatus.IsBusy)) && (lstList[position].TableInvoiceCount == 1))
                 TableNameTxt.Text = item.Name + " (" + item.CustomerName + ")";
 
             // show count for new
