@@ -88,8 +88,7 @@ namespace SelveTor
         {
             base.OnNewIntent(intent);
 
-            int modeValue = intent.GetIntExtra(EXTRA_MODE, (int)_mode);
-            _mode = (SettingLaunchMode)modeValue;
+            _mode = (SettingLaunchMode)intent.GetIntExtra(EXTRA_MODE, (int)_mode);
 
             ApplyModeToUi(_mode);
         }
@@ -103,9 +102,8 @@ namespace SelveTor
 
             try
             {
-                // With no extra, mode value 1 is used.
-                var modeValue = Intent.GetIntExtra(EXTRA_MODE, 1);
-                _mode = (SettingLaunchMode)modeValue;
+                // With no extra, the screen opens as from the operations menu.
+                _mode = (SettingLaunchMode)Intent.GetIntExtra(EXTRA_MODE, (int)SettingLaunchMode.FromOperation);
 
                 btnPrinterSettings = FindViewById<Button>(Resource.Id.Stroge_MoveData_btnPrinter);
                 btnFanAvaSettings = FindViewById<Button>(Resource.Id.Stroge_MoveData_btnFanAva);
