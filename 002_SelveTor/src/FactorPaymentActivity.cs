@@ -486,18 +486,27 @@ namespace SelveTor
         }
 
         /// <summary>
+        /// Personal, deposit, club and coupon amounts count toward the total only while their rows
+        /// are visible. A hidden row keeps its text but is not saved.
+        /// </summary>
+        private long VisiblePaymentsTotal()
+        {
+            long total = PublicFuncs.ParseAmount(txtCash as EditText)
+                       + PublicFuncs.ParseAmount(txtPOS as EditText);
+            if (layPersonalAccount.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtPersonalAccount as EditText);
+            if (layDepositAccount.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtDepositAccount as EditText);
+            if (layCustomerClub.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtCustomerClub as EditText);
+            if (layCoupon.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtCoupon as EditText);
+            return total;
+        }
+
+        /// <summary>
         /// This compares the sum of cash, POS and the visible optional fields with the balance. True means
         /// save without asking. A shortfall asks Yes/No, and an excess always returns false.
         /// </summary>
         private async Task<bool> IsPaymentMatchingRemaining() // آیا جمع دریافت‌ها با باقیمانده فاکتور برابر است؟
         {
-            long cash = PublicFuncs.ParseAmount(txtCash as EditText);
-            long pos = PublicFuncs.ParseAmount(txtPOS as EditText);
-            long coupon = layCoupon.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtCoupon as EditText) : 0;
-            long club = layCustomerClub.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtCustomerClub as EditText) : 0;
-            long dep = layDepositAccount.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtDepositAccount as EditText) : 0;
-            long per = layPersonalAccount.Visibility == ViewStates.Visible ? PublicFuncs.ParseAmount(txtPersonalAccount as EditText) : 0;
-            long totalPaid = cash + pos + coupon + club + dep + per;
+            long totalPaid = VisiblePaymentsTotal();
 
             long remain = FactorAmount - PayAmount; // FactorAmount = AmountParams.FactorFinalAmount و PayAmount = AmountParams.FactorPayAmount
 
@@ -844,14 +853,7 @@ namespace SelveTor
                                     ? Params.FactorIds
                                     : Params.FactorId));
 
-                // Personal, deposit, club and coupon amounts count toward the total only while
-                // their rows are visible. A hidden row keeps its text but is not saved.
-                long total = PublicFuncs.ParseAmount(txtCash as EditText)
-                           + PublicFuncs.ParseAmount(txtPOS as EditText);
-                if (layPersonalAccount.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtPersonalAccount as EditText);
-                if (layDepositAccount.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtDepositAccount as EditText);
-                if (layCustomerClub.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtCustomerClub as EditText);
-                if (layCoupon.Visibility == ViewStates.Visible) total += PublicFuncs.ParseAmount(txtCoupon as EditText);
+                long total = VisiblePaymentsTotal();
 
                 // The total may not exceed the invoice's remaining balance, FactorFinalAmount
                 // minus FactorPayAmount. For example, with 500000 final and 200000 already paid,
