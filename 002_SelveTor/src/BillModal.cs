@@ -278,7 +278,7 @@ namespace SelveTor
                 return;
             }
 
-            decimal TotalAmount = decimal.Parse(txtAmount.Text);
+            decimal TotalAmount = decimal.Parse(txtAmount.Text.Replace(",", ""));
             // Entries above the customer's remaining points are rejected and the field is reset to
             // 0.
             if (TotalAmount > Params.RemainGrant)

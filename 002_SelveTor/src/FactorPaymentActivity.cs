@@ -848,10 +848,11 @@ namespace SelveTor
             {
                 // The invoice info for payment is loaded from the single ID when one invoice is
                 // open, or from the joined ID list otherwise. This is the same choice
-                // GetSelectedFactorIds makes.
-                PublicFuncs.Fill_Factor_InfoForPayment((Params.FactorId == "0"
+                // GetSelectedFactorIds makes. Without it nothing is saved.
+                if (!PublicFuncs.Fill_Factor_InfoForPayment((Params.FactorId == "0"
                                     ? Params.FactorIds
-                                    : Params.FactorId));
+                                    : Params.FactorId)))
+                    return;
 
                 long total = VisiblePaymentsTotal();
 

@@ -111,6 +111,7 @@ namespace SelveTor
                 if (result != null)
                 {
                     IsBarcode = true;
+                    Search = "";
                     FillGrid(result + "\n");
                 }
             });

@@ -290,9 +290,10 @@ namespace SelveTor
 							}
 							catch (Exception ex)
 							{
-								// A failed reservation check leaves TableClicked set and opens
-								// nothing.
+								// A failed reservation check opens nothing and frees the board for
+								// another tap.
 								Toast.MakeText(this, "وضعیت میز\r\n" + Params.ErrorInConnectToServer + "\r\n" + ex.Message, ToastLength.Long).Show();
+								Params.TableClicked = false;
 								return;
 							}
 						}
@@ -401,8 +402,13 @@ namespace SelveTor
 						if (Check_UserAccessLevel((int)AccessLevel.Allow_ViewStatus_openedTables, false))
 							tableFactors = MyService.WebServiceInstance.Get_Table_Factors();
 					}
-					catch
-					{ }
+					catch (Exception ex)
+					{
+						// The grid is cleared, so an open table is not shown as free.
+						Toast.MakeText(this, Params.ErrorInConnectToServer + "\r\n" + ex.Message, ToastLength.Long).Show();
+						dgvList.Adapter = new TableGridviewAdapter(this, lstHallTables);
+						return;
+					}
 				}
 
 				// Counts open invoices per table id, keyed by string. For example, factors with
@@ -671,7 +677,7 @@ namespace SelveTor
 		/// </summary>
 		private void SetTableLocation()
 		{
-			if (Params.LastHallIndex == -1)
+			if (Params.LastHallIndex == -1 || Params.LastHallIndex >= lstHalls.Count)
 				return;
 
 			HallItems Item = lstHalls[Params.LastHallIndex];

@@ -329,7 +329,7 @@ namespace Devices
             {
                 string traceNumber = NextTrace();
                 result["transactionAmount"] = data["totalAmount"];
-                result["retrievalReferencedNumber"] = int.Parse(traceNumber);
+                result["retrievalReferencedNumber"] = long.Parse(DateTime.Now.ToString("yyMMdd") + traceNumber.PadLeft(6, '0')); // twelve digits
                 result["terminalID"] = TerminalId;
                 result["maskedCardNumber"] = MaskedPan;
             }

@@ -1,10 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
 using Android.Widget;
 using AndroidHost;
 using SelveTor.Classes;
 using SelveTor.PriceCheck;
 using Xunit;
+using ZXing;
 
 namespace SelveTor.Tests
 {
@@ -124,6 +126,28 @@ namespace SelveTor.Tests
 			App.Tap ("btnSave");
 			Assert.True (Host.WaitFor (() => SelveTor.Host.Program.TopDialog () == null), "editor still open");
 			Assert.Equal ("35,000", App.Text ("txtProductPrice"));
+		}
+
+		[Fact] // A camera scan after a name search finds the scanned product alone and opens it
+		public void CameraScanAfterANameSearchOpensTheScannedProduct ()
+		{
+			Operations ();
+			App.Tap ("Stroge_MoveData_btnProductsManagement");
+			App.Wait<ProductsManagement> ();
+			App.Type ("txtSerch", "کیک");
+			App.Tap ("btnSearch");
+			var file = Path.Combine (App.Data, "code128-201.png");
+			new BarcodeWriter { Format = BarcodeFormat.CODE_128, Options = { Width = 400, Height = 200 } }.Write ("6260000000201").Save (file);
+			lock (Host.Settings)
+				Host.Settings ["camera"] = file;
+			try {
+				App.Tap ("btnScanBarcode");
+				App.WaitDialog<ProductsEditor> ();
+				Assert.Equal ("210,000", App.Text ("txtSellPrice"));
+			} finally {
+				lock (Host.Settings)
+					Host.Settings ["camera"] = "";
+			}
 		}
 
 		[Fact] // With no user signed in a user and PIN are asked first; a label is queued once, again only after the "already queued" confirm

@@ -14,7 +14,7 @@ namespace SelveTor.Tests
 	using Host = AndroidHost.Host;
 
 	// Home menu, table board, taking an order, extras, review, customer, bill and save.
-	// Data: tables 4, 6 (reserved), 7, 8; products 101, 102, 201, 301, 302; customers 1001-1004.
+	// Data: tables 4, 6 (reserved), 7, 8; products 101, 102, 201, 202 (2 a factor at most), 301, 302; customers 1001-1004.
 	public class OrderTests
 	{
 		[Fact] // Back and Exit ask first; "no" stays home, "yes" closes the whole app
@@ -165,6 +165,40 @@ namespace SelveTor.Tests
 			Assert.Equal ("900,000", App.Text ("txtTotalPrice"));
 			Assert.Equal ("900,000", RowText ("lvList", 0, "textViewTotalPrice"));
 			Assert.Equal (" (+)قارچ اضافه* 2 (+)پنیر اضافه* 1", Host.Ui (() => FactorsOperations.FillProductNameAndProDuctCustomName ("101", Host.CurrentActivity)));
+		}
+
+		[Fact] // A product's limit per factor (2 sandwiches) holds for the first line of an empty order and for a typed quantity on a line
+		public void LimitPerFactorIsKept ()
+		{
+			OpenTable (0, 3);
+			App.Tap ("ساندویچ");
+			foreach (var (quantity, count) in new [] { ("3", "0"), ("1", "1"), ("3", "1"), ("2", "2") }) {
+				TapIn ("dgvProducts", 1, "imgHeart");
+				App.WaitDialog<PepoleCountModal> ();
+				App.Type ("Modal_Pepole_EdtBox", quantity);
+				App.Tap ("Modal_Pepole_btnOk");
+				Assert.Equal (count, App.Text ("txtSelectCount"));
+			}
+			Assert.True (App.WaitToast ("امکان ثبت بیش از 2 عدد"));
+		}
+
+		[Fact] // Extras in the millions (30 × 9 mushrooms) are priced in full on their row
+		public void ExtrasInTheMillionsArePricedInFull ()
+		{
+			OpenTable (0, 3);
+			TapIn ("dgvProducts", 0, "lytPlus");
+			TapIn ("dgvProducts", 0, "lblProductCustom");
+			App.WaitDialog<ProductCustom.ProductCustomList> ();
+			for (int i = 0; i < 9; i++)
+				TapIn ("lstCustomList", 0, "btnAddProductCustom");
+			App.Tap ("btnRegister");
+			App.Tap ("btnFactor");
+			App.Wait<FactorActivity> ();
+			TapIn ("lvList", 0, "image_Factor_item");
+			App.WaitDialog<PepoleCountModal> ();
+			App.Type ("Modal_Pepole_EdtBox", "30");
+			App.Tap ("Modal_Pepole_btnOk");
+			Assert.Equal ("20,400,000", RowText ("lvList", 0, "textViewTotalPrice"));
 		}
 
 		[Fact] // The review screen edits lines (+, −, quantity, delete after asking) and the total follows

@@ -254,6 +254,27 @@ namespace SelveTor.Tests
 			}
 		}
 
+		[Fact] // Out of reach of the server the board shows no tables, rather than a busy one as free
+		public void UnreachableServerShowsNoTables ()
+		{
+			App.Login ();
+			var id = Order ("1");
+			string url = Ws.Url;
+			try {
+				App.Tap ("NewFactorOrder");
+				App.Wait<TableActivity> ();
+				App.Run ("pick", "lvHalls 0");
+				Assert.Equal (1, Status (1));
+				Ws.Url = "http://127.0.0.1:1/";
+				App.Tap ("btnRefreshtable");
+				Assert.True (App.WaitToast (Params.ErrorInConnectToServer));
+				Assert.Equal (0, App.View<GridView> ("select_HallTable").Count);
+			} finally {
+				Ws.Url = url;
+				CleanUp (id);
+			}
+		}
+
 		[Fact] // A declined card saves nothing and leaves the payment screen open for another try
 		public void DeclinedCardSavesNothing ()
 		{

@@ -56,6 +56,8 @@ namespace SelveTor.Tests
 			App.Tap ("button_positive");
 			Assert.IsType<LoginActivity> (Host.CurrentActivity);
 			App.Login (1, "1111");
+			lock (Host.ShownDialogs) // the loading dialogs of the data move are closed
+				Assert.DoesNotContain (Host.ShownDialogs, d => d is SelveTor.Loading.LoadingDialogFragment);
 			Assert.Equal ("2", Params.UserId);
 			Assert.Equal ('0', Params.UserAccessLevel [6]);
 		}

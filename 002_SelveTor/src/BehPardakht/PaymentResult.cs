@@ -19,7 +19,7 @@ namespace SelveTor.BehPardakht
 
         public string resultDescription { get; set; }
 
-        public int retrievalReferencedNumber { get; set; }
+        public long retrievalReferencedNumber { get; set; }
 
         public string referenceID { get; set; }
 

@@ -404,7 +404,7 @@ namespace SelveTor.Classes
                 TableFactors[] tableFactors = null;
                 // In no-table mode no table invoices are fetched. Without ManageSaleTable access
                 // they are not fetched either. tableFactors then stays null, so every table reads
-                // as empty.
+                // as empty. A failed fetch shows the error and leaves the tables as they were.
                 if (!PublicFuncs.Check_UserAccessLevel((int)PublicFuncs.Changes_Types.OrderWithoutTable))
                 {
                     try
@@ -412,7 +412,11 @@ namespace SelveTor.Classes
                         if (PublicFuncs.Check_UserAccessLevel((int)PublicFuncs.Changes_Types.ManageSaleTable))
                             tableFactors = MyService.WebServiceInstance.Get_Table_Factors();
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Toast.MakeText(activity, $"{ Params.ErrorInConnectToServer }\r\n{ ex.Message }", ToastLength.Long).Show();
+                        return result;
+                    }
                 }
 
                 // Counts invoices per table id. A null array becomes an empty dictionary, so

@@ -138,9 +138,8 @@ namespace SelveTor.Classes
         {
             float outPriceNumber = -1;
 
-            // A negative Count skips the limit check. So does an empty invoice, which means the
-            // first product added is never checked here.
-            if (Count < 0 || Params.lstFactorItems.Count == 0)
+            // A negative Count skips the limit check.
+            if (Count < 0)
                 return true;
 
             // The unboxing cast needs ProductId to be stored as Int64. Any other boxed type throws
@@ -168,9 +167,9 @@ namespace SelveTor.Classes
             }
             var ItemInFactor = Params.lstFactorItems.FirstOrDefault(x => x.ProductId == ProductId);
             float toPrice = SafeParser.ParseFloatSafe(outPriceNumber.ToString());
-            // This second check blocks any further addition once the line already holds at least
-            // the limit. With a limit of 5 and a line already at 5, nothing more can be added.
-            if (outPriceNumber != -1 && ItemInFactor != null && ItemInFactor?.Count >= toPrice)
+            // This second check blocks an addition that takes the line above the limit. With a
+            // limit of 5 and a line already at 4, adding 3 is refused.
+            if (outPriceNumber != -1 && ItemInFactor != null && ItemInFactor?.Count + Count > toPrice)
             {
                 Context context = activity;
                 if (activity == null)
@@ -250,7 +249,7 @@ namespace SelveTor.Classes
                         // Only decreases of one whole unit or more reach this check. Going below
                         // the count that is already saved (OldCount) needs position 33 of the
                         // access string, and a message is shown when it is missing.
-                        if (p.Count - 1 < p.OldCount)
+                        if (p.Count + Count < p.OldCount)
                         {
                             if (!Check_UserAccessLevel(33, true))
                                 return false;
@@ -448,9 +447,9 @@ namespace SelveTor.Classes
                         if (item.ProductsCustom[i].ProductCustomCount > 0)
                             PriceUnitCustom += item.ProductsCustom[i].ProductCustomCount * long.Parse(item.ProductsCustom[i].Price);
 
-                        // item.Count is put through long.Parse. A fractional count such as 1.5
-                        // throws here, and this method does not catch it.
-                        PriceCustomMultiCountProduct = PriceUnitCustom * long.Parse(item.Count.ToString());
+                        // A fractional count such as 1.5 multiplies too; the fraction of the
+                        // product is cut off, as for the line total.
+                        PriceCustomMultiCountProduct = (long)(PriceUnitCustom * (decimal)item.Count);
                     }
                 }
 
@@ -1254,9 +1253,10 @@ namespace SelveTor.Classes
         /// <returns></returns>
         private static bool MoveProductsAndCustom(SelveTor.WebService.ProductItems[] productItems, SelveTor.WebService.ProductCustom[] ProductCustom, Activity activity)
         {
+            LoadingDialogFragment fragment = null;
             try
             {
-                LoadingDialogFragment fragment = LoadingDialogFragment.ShowNow(activity.FragmentManager, "در حال انتقال کالا...");
+                fragment = LoadingDialogFragment.ShowNow(activity.FragmentManager, "در حال انتقال کالا...");
 
                 // The table is created again before the null check. A null product list therefore
                 // leaves an empty Products table.
@@ -1291,11 +1291,11 @@ namespace SelveTor.Classes
                             item.GroupIndex.ToString() + ", " +
                             item.ItemPage.ToString() + ", " +
                             item.ItemIndex.ToString() + ", " +
-                            item.TaxPrecent.ToString() + ", " +
-                            item.PackagingCostPrecent.ToString() + ", " +
+                            item.TaxPrecent.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
+                            item.PackagingCostPrecent.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
                             item.PackagingCostAmount.ToString() + ", " +
                             item.UnitType.ToString() + ", " +
-                            item.Invoicesaleslimit.ToString() + ", '" +
+                            item.Invoicesaleslimit.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" +
                             item.Barcode?.Replace("'", "''") + "'),";
 
                     // Removes the trailing comma left by the last row.
@@ -1309,6 +1309,7 @@ namespace SelveTor.Classes
                     }
                 }
 
+                fragment.SafeDismiss();
                 if (ProductCustom == null)
                 {
                     Toast.MakeText(Application.Context, "خواندن اطلاعات مخلفات کالاها با خطا مواجه شد.", ToastLength.Long).Show();
@@ -1341,6 +1342,7 @@ namespace SelveTor.Classes
             }
             catch (System.Exception ex)
             {
+                fragment?.SafeDismiss();
                 Builder(activity, null, "در انتقال کالا ها و میز ها خطایی به وجود آمده است" + System.Environment.NewLine + ex.Message, BuilderDialogType.Error);
                 return false;
             }
@@ -1704,8 +1706,8 @@ namespace SelveTor.Classes
         }
         /// <summary>
         /// When the server returns several rows, the ids and numbers are joined with '-' and the
-        /// amounts are added up. FactorId and RemainGrant are left as they were. Returns false only
-        /// for a null or empty response. An exception is logged and the method still returns true.
+        /// amounts are added up. FactorId and RemainGrant are left as they were. Returns false for
+        /// a null or empty response, and for an exception, which is logged.
         /// </summary>
         public static bool Fill_Factor_InfoForPayment(string FactorId)
         {
@@ -1739,7 +1741,9 @@ namespace SelveTor.Classes
             }
             catch (Exception ex)
             {
+                Toast.MakeText(Application.Context, "دریافت اطلاعات فاکتور با خطا مواجه شد.", ToastLength.Long).Show();
                 MyService.WebServiceInstance.AndroidErrorLog("Fill_Factor_InfoForPayment", ex.Message, ex.StackTrace);
+                return false;
             }
 
             return true;

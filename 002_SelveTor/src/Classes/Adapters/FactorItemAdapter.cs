@@ -94,9 +94,9 @@ namespace SelveTor.Classes.Adapters
                                     PriceProductCustom = Params.lstFactorItems[i].ProductsCustom.Sum(c => SafeParser.ParseLongSafe(c.Price.ToString(), 0) * c.ProductCustomCount);
                                     // Worked example: an extra priced 5000 with count 2 on an item
                                     // with count 3 gives 10000 * 3 = 30000.
-                                    float resultPice = (float)PriceProductCustom * SafeParser.ParseFloatSafe(Params.lstFactorItems[i].Count.ToString(), 0.0f);
+                                    decimal resultPice = PriceProductCustom * (decimal)SafeParser.ParseFloatSafe(Params.lstFactorItems[i].Count.ToString(), 0.0f);
 
-                                    Price = SafeParser.ParseLongSafe(resultPice.ToString(), 0);
+                                    Price = (long)resultPice;
                                     // A negative product is clamped to 0 so an extras total can
                                     // never lower the row total.
                                     if (Price < 0) Price = 0;

@@ -613,7 +613,7 @@ namespace Com.Persianswitch.Smartpos.Aidl {
 					remote.Transact (IPosServiceStub.TransactionGetTransactionStatus, _data, _reply, 0);
 					_reply.ReadException ();
 					if ((0 != _reply.ReadInt ())) {
-						_result = (POSTransactionInquiryResult)Android.OS.Bundle.Creator.CreateFromParcel(_reply);
+						_result = (POSTransactionInquiryResult)POSTransactionInquiryResult.InitializeCreator().CreateFromParcel(_reply);
 					}
 					else {
 						_result = null;
